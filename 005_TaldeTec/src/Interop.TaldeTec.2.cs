@@ -1,0 +1,871 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+
+namespace TaldeTec
+{
+
+	/// <summary>
+	/// InterfaceType 1 is IUnknown-based: calls go through the vtable in declaration order.
+	/// Reordering or inserting members shifts every later slot.
+	/// </summary>
+	[TypeLibType(((short)(4096)))]
+	[InterfaceType(((short)(1)))]
+	[Guid("E62097A1-A735-11D1-B51C-006008903111")]
+	public interface ITallalorModuleManager: ITallalorModuleManagerError
+	{
+		int GetFirstModuleCtId(
+			out int iReserved);
+
+
+		int GetNextModuleCtId(
+			out int iReserved);
+
+
+		uint GetFirstModule(
+			out ETallalorRmErrorState eModuleState,
+			out int iCtId);
+
+
+		uint GetNextModule(
+			out ETallalorRmErrorState eModuleState,
+			out int iCtId);
+
+
+		int LookupModuleCtId(
+			int iReserved,
+			int iProtocol,
+			int iNetwork,
+			int iNode,
+			int iCard,
+			int iBasePort);
+
+
+		uint GetModuleState();
+
+
+		void GetModuleDimensions(
+			ref int iReserved,
+			out int iModules,
+			out int iNetworks,
+			out int iNodes);
+
+
+		void GetModuleIdentifiers(
+			int iCtId,
+			out int iProtocol,
+			out int iNetwork,
+			out int iNode,
+			out int iCard,
+			out int iBasePort);
+
+
+		void GetNetworkProtocol(
+			int iReserved,
+			out int iProtocol);
+
+
+		ITallalorConfig GetModuleConfigObject(
+			int iCtId);
+
+
+		void SetConfigPollingInterval(
+			int iCtId,
+			uint ulIntervalMs);
+
+
+		int GetSystemUsage(
+			int iReserved);
+	}
+
+	[TypeLibType(((short)(4096)))]
+	[ComImport()]
+	[Guid("E1046C13-07C6-11D2-B51C-006008903111")]
+	public interface ITallalorModuleManagerError
+	{
+		uint GetLastError();
+
+
+		uint GetExecutionState();
+
+
+		uint ClearError();
+	}
+
+	[ComConversionLoss()]
+	[TypeLibType(((short)(4160)))]
+	[Guid("E620C112-A735-11D1-B51C-006008903111")]
+	public interface ITallalorModuleManagerEvents
+	{
+		/// <summary>
+		/// Events are routed by DispId, not by name or position, so these IDs must match the ones
+		/// the source fires with.
+		/// </summary>
+		[ComConversionLoss()]
+		[DispId(((int)(1)))]
+		void SystemStateChanged(
+			[In(), Out()]
+			ref ETallalorRmSystemState eState);
+
+
+		/// <summary>
+		/// eState is passed in and out, so a value the handler writes goes back to the source.
+		/// </summary>
+		[ComConversionLoss()]
+		[DispId(((int)(2)))]
+		void ModuleStateChanged(
+			[In()]
+			int iCtId,
+			[In(), Out()]
+			ref ETallalorRmErrorState eState);
+	}
+
+	[StructLayout(LayoutKind.Sequential)]
+	internal sealed partial class ITallalorModuleManagerEvents_EventProvider: ITallalorModuleManagerEvents_Event, IDisposable
+	{
+
+		private IConnectionPointContainer m_ConnectionPointContainer;
+
+		/// <summary>
+		/// One list holds the sink helpers for all events of this provider; each helper carries the
+		/// delegate for the event it was added for.
+		/// </summary>
+		private ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+		/// <summary>
+		/// Runs lazily on the first subscription to any event. The connection point is looked up by
+		/// the IID of the outgoing interface. The helper list is set here together with it and
+		/// cleared together with it on the last remove, so one is null exactly when the other is.
+		/// </summary>
+		private void Init()
+		{
+			IConnectionPoint connectionPoint = null;
+			Guid iid;
+			iid = new Guid(new byte[16]{115, 172, 77, 153, 233, 72, 210, 17, 138, 223, 0, 96, 176, 103, 165, 124});
+			m_ConnectionPointContainer.FindConnectionPoint(ref  iid, out connectionPoint);
+			m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+		public void add_SystemStateChanged(ITallalorModuleManagerEvents_SystemStateChangedEventHandler value)
+		{
+			// The lock keeps the lazy Init, the Advise and the list update together. Without it,
+			// two first subscribers could both run Init, or an add could interleave with a remove
+			// that is releasing the connection point.
+			lock (this)
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				ITallalorModuleManagerEvents_SinkHelper sinkHelper;
+				sinkHelper = new ITallalorModuleManagerEvents_SinkHelper();
+				int cookie;
+				cookie = default(int);
+				// Each handler gets its own sink and its own Advise call, so the source holds one
+				// connection per subscribed handler. The cookie identifies that connection and is
+				// the only thing remove can pass to Unadvise.
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_SystemStateChangedDelegate = value;
+                m_aEventSinkHelpers.Add(sinkHelper);
+			}
+		}
+		public void remove_SystemStateChanged(ITallalorModuleManagerEvents_SystemStateChangedEventHandler value)
+		{
+			lock (this)
+			{
+				// A null list means nothing is subscribed, or the last handler has already been
+				// removed. In that case removing does nothing, and so does removing a handler that
+				// was never added.
+				if (m_aEventSinkHelpers != null)
+				{
+					int count;
+					count = m_aEventSinkHelpers.Count;
+					int index;
+					index = 0;
+					if (0 < count)
+					{
+						do
+						{
+							ITallalorModuleManagerEvents_SinkHelper sinkHelper;
+							sinkHelper = (ITallalorModuleManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							// Only the first helper whose delegate for this event equals value is
+							// removed, so a handler added twice needs two removes. Delegate
+							// equality compares target and method, so a freshly built delegate for
+							// the same method on the same target still matches. Helpers with a
+							// null delegate for this event are skipped.
+							if (sinkHelper.m_SystemStateChangedDelegate != null && sinkHelper.m_SystemStateChangedDelegate.Equals( value) == true)
+							{
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								// count was read before RemoveAt and covers the helpers for every
+								// event on this provider, not only this one. It is above 1
+								// whenever a subscription of any kind is left, so the connection
+								// point stays open.
+								if (count > 1)
+								{
+									break;
+                                }
+								else
+								{
+									// This was the last helper of any event, so the connection
+									// point is released and both fields are nulled. The next add
+									// then sees a null connection point and runs Init again.
+									Marshal.ReleaseComObject(m_ConnectionPoint);
+									m_ConnectionPoint = null;
+									m_aEventSinkHelpers = null;
+									break;
+								}
+							}
+							index++;
+						} while (index < count);
+					}
+				}
+			}
+		}
+		public void add_ModuleStateChanged(ITallalorModuleManagerEvents_ModuleStateChangedEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				ITallalorModuleManagerEvents_SinkHelper sinkHelper;
+				sinkHelper = new ITallalorModuleManagerEvents_SinkHelper();
+				int cookie;
+				cookie = default(int);
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_ModuleStateChangedDelegate = value;
+                m_aEventSinkHelpers.Add(sinkHelper);
+			}
+		}
+		public void remove_ModuleStateChanged(ITallalorModuleManagerEvents_ModuleStateChangedEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count;
+					count = m_aEventSinkHelpers.Count;
+					int index;
+					index = 0;
+					if (0 < count)
+					{
+						do
+						{
+							ITallalorModuleManagerEvents_SinkHelper sinkHelper;
+							sinkHelper = (ITallalorModuleManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_ModuleStateChangedDelegate != null && sinkHelper.m_ModuleStateChangedDelegate.Equals(value) == true)
+							{
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
+								{
+									break;
+                                }
+								else
+								{
+									Marshal.ReleaseComObject(m_ConnectionPoint);
+									m_ConnectionPoint = null;
+									m_aEventSinkHelpers = null;
+									break;
+								}
+							}
+							index++;
+						} while (index < count);
+					}
+				}
+			}
+		}
+		
+		/// <summary>
+		/// The container must implement IConnectionPointContainer; otherwise the cast throws
+		/// InvalidCastException and no provider is built. Nothing is advised until the first
+		/// handler is added.
+		/// </summary>
+		public ITallalorModuleManagerEvents_EventProvider(object container)
+		{
+			m_ConnectionPointContainer = (IConnectionPointContainer)container;
+		}
+		/// <summary>
+		/// Calls Finalize directly, then suppresses finalization so the GC does not call it a
+		/// second time.
+		/// </summary>
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	}
+
+	/// <summary>
+	/// DefaultMember makes Item the default member for late-bound callers, so a session can be
+	/// fetched by name without naming Item.
+	/// </summary>
+	[DefaultMember("Item")]
+	[TypeLibType(((short)(4096)))]
+	[Guid("01599834-A731-11D1-B51C-006008903111")]
+	public interface IWelleZaManager: IWelleZaManagerError
+	{
+		[return: MarshalAs(UnmanagedType.BStr)]
+		string GetNextSessionName();
+
+
+		IWelleZa OpenSession(
+			[MarshalAs(UnmanagedType.BStr)]
+			string pbsSessionName);
+
+
+		void CloseSession(
+			IWelleZa pSession);
+
+
+		void SetSessionLabel(
+			[MarshalAs(UnmanagedType.BStr)]
+			string pbsSessionName,
+			[MarshalAs(UnmanagedType.BStr)]
+			string pbsSessionLabel);
+
+
+		void SetMaxGuiConnections(
+			uint ulMaxCount);
+
+
+		uint GetSessionentState(
+			[MarshalAs(UnmanagedType.BStr)]
+			string pbsSessionName);
+
+
+		IWelleZa Item(
+			[MarshalAs(UnmanagedType.BStr)]
+			string pbsSessionName);
+
+
+		void FilterEnabled(
+			bool bVal);
+	}
+	
+	/// <summary>
+	/// IUnknown-based like the module manager interface, so declaration order is the vtable order
+	/// and must not change.
+	/// </summary>
+	[TypeLibType(((short)(4096)))]
+	[InterfaceType(((short)(1)))]
+	[ComConversionLoss()]
+	[ComImport()]
+	[Guid("01599B51-A731-11D1-B51C-006008903111")]
+	public interface IWelleZaManagerError
+	{
+		uint GetLastError();
+
+
+		uint GetExecutionState();
+
+
+		uint ClearError();
+	}
+
+	[TypeLibType(((short)(4160)))]
+	[Guid("01599CE0-A735-11D1-B51C-006008903111")]
+	[ComConversionLoss()]
+	public interface IWelleZaManagerEvents
+	{
+		[DispId(((int)(1)))]
+		[ComConversionLoss()]
+		void SessionOpened(
+			[MarshalAs(UnmanagedType.BStr), In()]
+			string bsName);
+
+
+		[ComConversionLoss()]
+		[DispId(((int)(2)))]
+		void SessionClosed(
+			[MarshalAs(UnmanagedType.BStr), In()]
+			string bsName);
+
+
+		[ComConversionLoss()]
+		[DispId(((int)(3)))]
+		void SessionLabelChanged(
+			[MarshalAs(UnmanagedType.BStr), In()]
+			string bsName,
+			[MarshalAs(UnmanagedType.BStr), In()]
+			string bsLabel);
+
+
+		[DispId(((int)(5)))]
+		[ComConversionLoss()]
+		void SessionManagerBeingDestroyed();
+
+
+		[ComConversionLoss()]
+		[DispId(((int)(6)))]
+		void Connection(
+			[MarshalAs(UnmanagedType.BStr), In()]
+			string bsSessionName);
+
+
+		[DispId(((int)(7)))]
+		[ComConversionLoss()]
+		void SessionDying(
+			[MarshalAs(UnmanagedType.BStr), In()]
+			string bsSessionName);
+
+
+		/// <summary>
+		/// lUseCount is in/out, so a value the handler writes is passed back to the source.
+		/// </summary>
+		[DispId(((int)(8)))]
+		[ComConversionLoss()]
+		void MaxGuiConnectionsChanged(
+			[In(), Out()]
+			ref int lUseCount);
+	}
+
+	[StructLayout(LayoutKind.Sequential)]
+	internal sealed partial class IWelleZaManagerEvents_EventProvider: IWelleZaManagerEvents_Event, IDisposable
+	{
+
+		private IConnectionPointContainer m_ConnectionPointContainer;
+
+		private ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+		/// <summary>
+		/// Same lazy setup as the module manager provider, here for the session manager's outgoing
+		/// interface.
+		/// </summary>
+		private void Init()
+		{
+			IConnectionPoint connectionPoint = null;
+			Guid iid;
+			iid = new Guid(new byte[16]{27, 242, 222, 167, 161, 81, 210, 17, 138, 226, 0, 96, 176, 103, 165, 124});
+			m_ConnectionPointContainer.FindConnectionPoint(ref  iid, out connectionPoint);
+			m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+		/// <summary>
+		/// As with the module events, every handler gets its own sink, Advise call and cookie, all
+		/// under the lock.
+		/// </summary>
+		public void add_SessionOpened(IWelleZaManagerEvents_SessionOpenedEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				IWelleZaManagerEvents_SinkHelper sinkHelper;
+				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie;
+				cookie = default(int);
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_SessionOpenedDelegate = value;
+                m_aEventSinkHelpers.Add(sinkHelper);
+			}
+		}
+		/// <summary>
+		/// Same rules as the module provider: only the first matching handler is removed. The
+		/// connection point is released when the last helper of any session event goes.
+		/// </summary>
+		public void remove_SessionOpened(IWelleZaManagerEvents_SessionOpenedEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count;
+					count = m_aEventSinkHelpers.Count;
+					int index;
+					index = 0;
+					if (0 < count)
+					{
+						do
+						{
+							IWelleZaManagerEvents_SinkHelper sinkHelper;
+							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_SessionOpenedDelegate != null && sinkHelper.m_SessionOpenedDelegate.Equals(value) == true)
+							{
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
+								{
+									break;
+                                }
+								else
+								{
+									Marshal.ReleaseComObject(m_ConnectionPoint);
+									m_ConnectionPoint = null;
+									m_aEventSinkHelpers = null;
+									break;
+								}
+							}
+							index++;
+						} while (index < count);
+					}
+				}
+			}
+		}
+		public void add_SessionClosed(IWelleZaManagerEvents_SessionClosedEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				IWelleZaManagerEvents_SinkHelper sinkHelper;
+				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie;
+				cookie = default(int);
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_SessionClosedDelegate = value;
+                m_aEventSinkHelpers.Add(sinkHelper);
+			}
+		}
+		public void remove_SessionClosed(IWelleZaManagerEvents_SessionClosedEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count;
+					count = m_aEventSinkHelpers.Count;
+					int index;
+					index = 0;
+					if (0 < count)
+					{
+						do
+						{
+							IWelleZaManagerEvents_SinkHelper sinkHelper;
+							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_SessionClosedDelegate != null && sinkHelper.m_SessionClosedDelegate.Equals(value) == true)
+							{
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
+								{
+									break;
+                                }
+								else
+								{
+									Marshal.ReleaseComObject(m_ConnectionPoint);
+									m_ConnectionPoint = null;
+									m_aEventSinkHelpers = null;
+									break;
+								}
+							}
+							index++;
+						} while (index < count);
+					}
+				}
+			}
+		}
+		public void add_SessionLabelChanged(IWelleZaManagerEvents_SessionLabelChangedEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				IWelleZaManagerEvents_SinkHelper sinkHelper;
+				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie;
+				cookie = default(int);
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_SessionLabelChangedDelegate = value;
+				m_aEventSinkHelpers.Add(sinkHelper);
+			}
+		}
+		public void remove_SessionLabelChanged(IWelleZaManagerEvents_SessionLabelChangedEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count;
+					count = m_aEventSinkHelpers.Count;
+					int index;
+					index = 0;
+					if (0 < count)
+					{
+						do
+						{
+							IWelleZaManagerEvents_SinkHelper sinkHelper;
+							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_SessionLabelChangedDelegate != null && sinkHelper.m_SessionLabelChangedDelegate.Equals(value) == true)
+							{
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
+								{
+									break;
+                                }
+								else
+								{
+									Marshal.ReleaseComObject(m_ConnectionPoint);
+									m_ConnectionPoint = null;
+									m_aEventSinkHelpers = null;
+									break;
+								}
+							}
+							index++;
+						} while (index < count);
+					}
+				}
+			}
+		}
+		public void add_SessionManagerBeingDestroyed(IWelleZaManagerEvents_SessionManagerBeingDestroyedEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				IWelleZaManagerEvents_SinkHelper sinkHelper;
+				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie;
+				cookie = default(int);
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_SessionManagerBeingDestroyedDelegate = value;
+                m_aEventSinkHelpers.Add(sinkHelper);
+			}
+		}
+		public void remove_SessionManagerBeingDestroyed(IWelleZaManagerEvents_SessionManagerBeingDestroyedEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count;
+					count = m_aEventSinkHelpers.Count;
+					int index;
+					index = 0;
+					if (0 < count)
+					{
+						do
+						{
+							IWelleZaManagerEvents_SinkHelper sinkHelper;
+							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_SessionManagerBeingDestroyedDelegate != null && sinkHelper.m_SessionManagerBeingDestroyedDelegate.Equals(value) == true)
+							{
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
+								{
+									break;
+                                }
+								else
+								{
+									Marshal.ReleaseComObject(m_ConnectionPoint);
+									m_ConnectionPoint = null;
+									m_aEventSinkHelpers = null;
+									break;
+								}
+							}
+							index++;
+						} while (index < count);
+					}
+				}
+			}
+		}
+		public void add_Connection(IWelleZaManagerEvents_ConnectionEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				IWelleZaManagerEvents_SinkHelper sinkHelper;
+				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie;
+				cookie = default(int);
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_ConnectionDelegate = value;
+				m_aEventSinkHelpers.Add(sinkHelper);
+			}
+		}
+		public void remove_Connection(IWelleZaManagerEvents_ConnectionEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count;
+					count = m_aEventSinkHelpers.Count;
+					int index;
+					index = 0;
+					if (0 < count)
+					{
+						do
+						{
+							IWelleZaManagerEvents_SinkHelper sinkHelper;
+							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_ConnectionDelegate != null && sinkHelper.m_ConnectionDelegate.Equals(value) == true)
+							{
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
+								{
+									break;
+                                }
+								else
+								{
+									Marshal.ReleaseComObject(m_ConnectionPoint);
+									m_ConnectionPoint = null;
+									m_aEventSinkHelpers = null;
+									break;
+								}
+							}
+							index++;
+						} while (index < count);
+					}
+				}
+			}
+		}
+		public void add_SessionDying(IWelleZaManagerEvents_SessionDyingEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				IWelleZaManagerEvents_SinkHelper sinkHelper;
+				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie;
+				cookie = default(int);
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_SessionDyingDelegate = value;
+                m_aEventSinkHelpers.Add(sinkHelper);
+			}
+		}
+		public void remove_SessionDying(IWelleZaManagerEvents_SessionDyingEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count;
+					count = m_aEventSinkHelpers.Count;
+					int index;
+					index = 0;
+					if (0 < count)
+					{
+						do
+						{
+							IWelleZaManagerEvents_SinkHelper sinkHelper;
+							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_SessionDyingDelegate != null && sinkHelper.m_SessionDyingDelegate.Equals(value) == true)
+							{
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
+								{
+									break;
+                                }
+								else
+								{
+									Marshal.ReleaseComObject(m_ConnectionPoint);
+									m_ConnectionPoint = null;
+									m_aEventSinkHelpers = null;
+									break;
+								}
+							}
+							index++;
+						} while (index < count);
+					}
+				}
+			}
+		}
+		public void add_MaxGuiConnectionsChanged(IWelleZaManagerEvents_MaxGuiConnectionsChangedEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				IWelleZaManagerEvents_SinkHelper sinkHelper;
+				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie;
+				cookie = default(int);
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_MaxGuiConnectionsChangedDelegate = value;
+                m_aEventSinkHelpers.Add(sinkHelper);
+			}
+		}
+		public void remove_MaxGuiConnectionsChanged(IWelleZaManagerEvents_MaxGuiConnectionsChangedEventHandler value)
+		{
+			lock (this)
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count;
+					count = m_aEventSinkHelpers.Count;
+					int index;
+					index = 0;
+					if (0 < count)
+					{
+						do
+						{
+							IWelleZaManagerEvents_SinkHelper sinkHelper;
+							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_MaxGuiConnectionsChangedDelegate != null && sinkHelper.m_MaxGuiConnectionsChangedDelegate.Equals(value) == true)
+							{
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count > 1)
+								{
+									break;
+                                }
+								else
+								{
+									Marshal.ReleaseComObject(m_ConnectionPoint);
+									m_ConnectionPoint = null;
+									m_aEventSinkHelpers = null;
+									break;
+								}
+							}
+							index++;
+						} while (index < count);
+					}
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Same precondition as the module provider: the object must implement
+		/// IConnectionPointContainer or the cast throws.
+		/// </summary>
+		public IWelleZaManagerEvents_EventProvider(object container)
+		{
+			m_ConnectionPointContainer = (IConnectionPointContainer)container;
+		}
+		/// <summary>
+		/// Calls Finalize directly, then suppresses finalization so it is not run twice.
+		/// </summary>
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	}
+
+}

@@ -1,0 +1,282 @@
+namespace QuanoRen
+{
+    /// <summary>
+    /// Event sink helper class for the Exerciser Application.
+    /// </summary>
+    [global::System.Runtime.InteropServices.TypeLibType(
+        global::System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+    [global::System.Runtime.InteropServices.ClassInterface(
+        global::System.Runtime.InteropServices.ClassInterfaceType.None)] 
+    public sealed class ITallalorDigRFv4ExerciserEvents_SinkHelper : 
+        ITallalorDigRFv4ExerciserEvents
+    {
+        /// <summary>
+        /// LinkPropertyChanged delegate holder.
+        /// </summary>
+        public ITallalorDigRFv4ExerciserEvents_LinkPropertyChangedEventHandler 
+            m_LinkPropertyChangedDelegate;
+
+        /// <summary>
+        /// PropertyChanged delegate holder.
+        /// </summary>
+        public ITallalorDigRFv4ExerciserEvents_PropertyChangedEventHandler 
+            m_PropertyChangedDelegate;
+
+        /// <summary>
+        /// StatusChanged delegate holder.
+        /// </summary>
+        public ITallalorDigRFv4ExerciserEvents_StatusChangedEventHandler
+            m_StatusChangedDelegate;
+
+        /// <summary>
+        /// TriggerPatternChanged delegate holder.
+        /// </summary>
+        public ITallalorDigRFv4ExerciserEvents_TriggerPatternChangedEventHandler 
+            m_TriggerPatternChangedDelegate;
+
+        /// <summary>
+        /// TriggerActionChanged delegate holder.
+        /// </summary>
+        public ITallalorDigRFv4ExerciserEvents_TriggerActionChangedEventHandler 
+            m_TriggerActionChangedDelegate;
+
+        /// <summary>
+        /// Connection cookie of the event sink.
+        /// </summary>
+        public int m_dwCookie;
+
+        /// <summary>
+        /// Passes Link Changed events to client.
+        /// </summary>
+        /// <see cref="T:QuanoRen.ITallalorDigRFv4ExerciserEvents"/>
+        /// <param name="a">Port handle</param>
+        /// <param name="b">Link Type</param>
+        /// <param name="c">Link number</param>
+        /// <param name="d">Property that changed</param>
+        /// <param name="e">Property value</param>
+        public void LinkPropertyChanged(int a, EDIGRFLinkType b, int c, 
+            EDIGRFLinkProp d, int e)
+        {
+            // Without a handler the notification is discarded. The test must stay, because
+            // invoking a null delegate throws NullReferenceException, and that exception would
+            // propagate back into the caller that raised the event. The field is public and read
+            // twice, so a handler cleared from another thread between the test and the call can
+            // still make it null. Copying it to a local first closes that gap.
+            if(m_LinkPropertyChangedDelegate != null)
+                m_LinkPropertyChangedDelegate(a, b, c, d, e);
+        }
+
+        /// <summary>
+        /// Passes Port property change events to client.
+        /// </summary>
+        /// <see cref="T:QuanoRen.ITallalorDigRFv4ExerciserEvents"/>
+        /// <param name="a">Port handle</param>
+        /// <param name="b">Port property</param>
+        /// <param name="c">Property value</param>
+        public void PropertyChanged(int a, EDIGRFProp b, int c)
+        {
+            // Same rule as the other event methods: forward only when a handler is assigned,
+            // otherwise drop the event silently. The integer value is forwarded as received;
+            // nothing here checks it against the property kind.
+            if (m_PropertyChangedDelegate != null)
+                m_PropertyChangedDelegate(a, b, c);
+        }
+
+        /// <summary>
+        /// Passes Status change events to client.
+        /// </summary>
+        /// <see cref="T:QuanoRen.ITallalorDigRFv4ExerciserEvents"/>
+        /// <param name="a">Port handle</param>
+        /// <param name="b">Data source</param>
+        /// <param name="c">Status category</param>
+        /// <param name="d">Value</param>
+        /// <param name="e">Error string</param>
+        public void StatusChanged(int a, int b, EDIGRFStat c, int d, 
+            ref System.Array e)
+        {
+            // The error array is passed by reference so that a handler which replaces or modifies
+            // it has that change seen by the caller that raised the event. When no handler is set,
+            // the array is left untouched.
+            if (m_StatusChangedDelegate != null)
+                m_StatusChangedDelegate(a, b, c, d, ref e);
+        }
+
+        /// <summary>
+        /// Passes Trigger Pattern Change events to client.
+        /// </summary>
+        /// <see cref="T:QuanoRen.ITallalorDigRFv4ExerciserEvents"/>
+        /// <param name="a">Port handle</param>
+        /// <param name="b">Analyzer direction</param>
+        /// <param name="c">Trigger Pattern</param>
+        /// <param name="d">Item changed</param>
+        /// <param name="e">Value</param>
+        public void TriggerPatternChanged(int a, EDIGRFAnalyzerDirection b, 
+            EDIGRFTrigPatternIndex c, int d, int e)
+        {
+            // The pattern index and item arguments are forwarded unchanged, so range checking of
+            // the item and value is left to the handler.
+            if (m_TriggerPatternChangedDelegate != null)
+                m_TriggerPatternChangedDelegate(a, b, c, d, e);
+        }
+
+        /// <summary>
+        /// Passes Trigger Action change events to client.
+        /// </summary>
+        /// <see cref="T:QuanoRen.ITallalorDigRFv4ExerciserEvents"/>
+        /// <param name="a">Port handle</param>
+        /// <param name="b">Analyzer direction</param>
+        /// <param name="c">Trigger input</param>
+        /// <param name="d">Trigger action</param>
+        public void TriggerActionChanged(int a, EDIGRFAnalyzerDirection b, 
+            EDIGRFTriggerInput c, int d)
+        {
+            // A missing handler means the trigger action change is ignored; the same read-twice
+            // caveat as the other event methods applies.
+            if (m_TriggerActionChangedDelegate != null)
+                m_TriggerActionChangedDelegate(a, b, c, d);
+        }
+
+        /// <summary>
+        /// Constructor function for ITallalorDigRFv4ExerciserEvents_SinkHelper.
+        /// Clears the cookie and all delegate holders.
+        /// </summary>
+        /// <seealso cref="T:QuanoRen.ITallalorDigRFv4ExerciserEvents_SinkHelper"/>
+        internal ITallalorDigRFv4ExerciserEvents_SinkHelper()
+        {
+            // Zero means the sink holds no connection yet; the cookie is only meaningful once a
+            // connection has stored a nonzero value here.
+            m_dwCookie = 0;
+            // All five holders start empty so that every event method below is a no-op until the
+            // client assigns a handler; an event that arrives before then is dropped, not an
+            // error.
+            m_LinkPropertyChangedDelegate = null;
+            m_PropertyChangedDelegate = null;
+            m_StatusChangedDelegate = null;
+            m_TriggerPatternChangedDelegate = null;
+            m_TriggerActionChangedDelegate = null;
+        }
+    }
+
+    /// <summary>
+    /// Control Coclass wrapper.
+    /// This coclass implements TallalorDigRFv4Control interface.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComImport, 
+        global::System.Runtime.InteropServices.Guid("13F21A52-0F02-49A0-A773-B8CE163A09C5"), 
+        global::System.Runtime.InteropServices.ClassInterface(global::System.Runtime.InteropServices.ClassInterfaceType.None), 
+        global::System.Runtime.InteropServices.TypeLibType(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)] 
+    public class TallalorDigRFv4ControlClass : 
+        QuanoRen.ITallalorDigRFv4Control, QuanoRen.TallalorDigRFv4Control
+    {
+        /// <summary>
+        /// Issues a single register write transaction to the instrument.
+        /// </summary>
+        /// <see cref="T:QuanoRen.ITallalorDigRFv4Control"/>
+        /// <seealso cref="M:QuanoRen.ITallalorDigRFv4Control.RegWrite(System.Int32,System.Int32,System.Int32,System.Int32)"/>
+        /// <param name="portHandle">
+        /// Port Handle for the Port that the register transaction will be 
+        /// transmitted from.
+        /// </param>
+        /// <param name="address">
+        /// Available Registers
+        /// </param>
+        /// <param name="size">
+        /// Size of the data
+        /// </param>
+        /// <param name="val">
+        /// Data to be written
+        /// </param>
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [global::System.Runtime.InteropServices.DispId(1610743808)]
+        public virtual extern void RegWrite(
+            [global::System.Runtime.InteropServices.In] int portHandle,
+            [global::System.Runtime.InteropServices.In] int address,
+            [global::System.Runtime.InteropServices.In] int size,
+            [global::System.Runtime.InteropServices.In] int val);
+
+        /// <summary>
+        /// Issues a single register read transaction to the instrument.
+        /// </summary>
+        /// <see cref="T:QuanoRen.ITallalorDigRFv4Control"/>
+        /// <seealso cref="M:QuanoRen.ITallalorDigRFv4Control.RegRead(System.Int32,System.Int32,System.Int32)"/>
+        /// <param name="portHandle">
+        /// Port Handle for the Port that the register transaction will be 
+        /// transmitted from.
+        /// </param>
+        /// <param name="address">
+        /// Available Registers
+        /// </param>
+        /// <param name="size">
+        /// Size of the data
+        /// </param>
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [global::System.Runtime.InteropServices.DispId(1610743809)]
+        public virtual extern int RegRead(
+            [global::System.Runtime.InteropServices.In] int portHandle,
+            [global::System.Runtime.InteropServices.In] int address,
+            [global::System.Runtime.InteropServices.In] int size);
+
+        /// <summary>
+        /// Reads the specified memory from the exerciser.
+        /// </summary>
+        /// <see cref="T:QuanoRen.ITallalorDigRFv4Control"/>
+        /// <param name="portHandle">
+        /// Port Handle for the Port that the memory transaction will be 
+        /// transmitted from.
+        /// </param>
+        /// <param name="type">
+        /// Valid Memory Type
+        /// </param>
+        /// <param name="address">
+        /// Address to read from.
+        /// </param>
+        /// <param name="numDWs">
+        /// Number of dwords to read.
+        /// </param>
+        /// <param name="pCount">
+        /// Dword count passed in and returned.
+        /// </param>
+        /// <param name="psaMemoryData">
+        /// Memory data read from the unit.
+        /// </param>
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [global::System.Runtime.InteropServices.DispId(1610743810)]
+        public virtual extern void MemRead(
+            [global::System.Runtime.InteropServices.In] int portHandle,
+            [global::System.Runtime.InteropServices.In] EDIGRFMemoryType type,
+            [global::System.Runtime.InteropServices.In] int address,
+            [global::System.Runtime.InteropServices.In] int numDWs,
+            [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.Out] 
+            ref int pCount,
+            out System.Array psaMemoryData);
+
+        /// <summary>
+        /// Sends a single memory transaction to the instrument.
+        /// </summary>
+        /// <see cref="T:QuanoRen.ITallalorDigRFv4Control"/>
+        /// <param name="portHandle">
+        /// Port Handle for the Port that the memory transaction will be 
+        /// transmitted from.
+        /// </param>
+        /// <param name="type">
+        /// Valid Memory Type
+        /// </param>
+        /// <param name="address">
+        /// Address to write to.
+        /// </param>
+        /// <param name="numDWs">
+        /// Number of dwords to write.
+        /// </param>
+        /// <param name="psaMemoryData">
+        /// Memory data to write to the unit.
+        /// </param>
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [global::System.Runtime.InteropServices.DispId(1610743811)]
+        public virtual extern void MemWrite(
+            [global::System.Runtime.InteropServices.In] int portHandle,
+            [global::System.Runtime.InteropServices.In] EDIGRFMemoryType type,
+            [global::System.Runtime.InteropServices.In] int address,
+            [global::System.Runtime.InteropServices.In] int numDWs,
+            [global::System.Runtime.InteropServices.In] ref System.Array psaMemoryData);
+    }
+}
