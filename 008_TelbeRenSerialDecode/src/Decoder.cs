@@ -18,7 +18,8 @@ namespace TelbeRen.SerialDecode {
             m_Scrambler = scrambler;
         }
 
-        public void Decode(string bits) {
+        public List<Block> Decode(string bits) {
+            var blocks = new List<Block>();
 
             m_PatternLsb = new BitPatternLsb(bits);
             if (!m_PatternLsb.Find(m_Protocol.SyncPattern))
@@ -45,8 +46,10 @@ namespace TelbeRen.SerialDecode {
 
                 var block = m_Protocol.Decode(payload);
                 block.BitIndex = blockStartIndex;
+                blocks.Add(block);
             }
             while(m_PatternLsb.BitsLeft >= m_Protocol.BlockSize);
+            return blocks;
         }
 
         private IScramblingRule GetScramblingRule(string header, byte identifier) {

@@ -94,13 +94,6 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
 
                 data = new float[nPoints];
 
-                // The size of the buffer header is 12, skip to start of data if needed
-                int bufferHeaderSize = 12;
-                if ((headerSize - bufferHeaderSize) > 0)
-                {
-                    m_binFile.BaseStream.Seek(headerSize - bufferHeaderSize, SeekOrigin.Current);
-                }
-
                 if ((bufferType == (short)e_WaveForm.PB_DATA_NORMAL) |
                     (bufferType == (short)e_WaveForm.PB_DATA_MIN) |
                     (bufferType == (short)e_WaveForm.PB_DATA_MAX))
@@ -123,9 +116,13 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
         {
             Writer.WriteLine("file name<" + m_filename + ">");
             m_FileHeader.Dump();
+            Writer.Write(m_FileHeader.Writer.ToString());
+            m_FileHeader.Writer.GetStringBuilder().Clear();
             for (var i = 0; i < m_waveformHeaders.Count; i++)
             {
                 m_waveformHeaders[i].Dump();
+                Writer.Write(m_waveformHeaders[i].Writer.ToString());
+                m_waveformHeaders[i].Writer.GetStringBuilder().Clear();
             }
         }
     }

@@ -92,16 +92,20 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
         }
 
         /// <summary>
-        /// outStream is unused; output goes to each header's own Writer.
+        /// Writes the file header and each waveform header to outStream.
         /// </summary>
         public void Dump(TextWriter outStream)
         {
 
             m_binFileHeader.Dump();
+            outStream.Write(m_binFileHeader.Writer.ToString());
+            m_binFileHeader.Writer.GetStringBuilder().Clear();
 
             for (var i = 0; i < m_waveformHeaders.Count; i++)
             {
                 m_waveformHeaders[i].Dump();
+                outStream.Write(m_waveformHeaders[i].Writer.ToString());
+                m_waveformHeaders[i].Writer.GetStringBuilder().Clear();
             }
         }
     }

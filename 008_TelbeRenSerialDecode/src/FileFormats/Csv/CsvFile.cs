@@ -65,6 +65,8 @@ namespace TelbeRen.SerialDecode.FileFormats.Csv
         {
             Writer.WriteLine("file name<" + m_filename + ">");
             m_FileHeader.Dump();
+            Writer.Write(m_FileHeader.Writer.ToString());
+            m_FileHeader.Writer.GetStringBuilder().Clear();
 
         }
 

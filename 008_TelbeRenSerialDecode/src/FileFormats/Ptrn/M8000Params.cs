@@ -69,14 +69,14 @@ namespace TelbeRen.SerialDecode.FileFormats.Ptrn
         public byte[] GetParameterArrayIn128_130Coding()
         {
             var arr = new byte[2];
-            m_params.CopyTo(arr, 0);
+            Array.Copy(GetParameterArrayIn128_132Coding(), arr, arr.Length);
             return arr;
         }
 
         public byte[] GetParameterArrayIn8b10bCoding()
         {
             var arr = new byte[1];
-            m_params.CopyTo(arr, 0);
+            Array.Copy(GetParameterArrayIn128_132Coding(), arr, arr.Length);
             return arr;
         }
 

@@ -59,7 +59,7 @@ namespace TelbeRen.SerialDecode.FileFormats.Ptrn
 
         #region public properties
         public StringWriter Writer { get { return m_Writer; } }
-        public SymbolEncoding Format { get; set; }
+        public SymbolEncoding Format { get { return m_symbolEncoding; } set { m_symbolEncoding = value; } }
         public long Length { get { return m_Length; } }
         public uint NumberOfWaveForms { get { return 1; } }
         public long StartOfData { get { return m_startOfData; } }
@@ -161,6 +161,22 @@ namespace TelbeRen.SerialDecode.FileFormats.Ptrn
             m_startOfData = binaryReader.BaseStream.Position;
             
             return m_startOfData;
+        }
+
+        /// <summary>
+        /// Writes the header lines in the order Load reads them, ending with the Data line.
+        /// </summary>
+        public void Write(BinaryWriter binWriter)
+        {
+            var header = new StringBuilder();
+            header.Append(m_VersionStr + "=" + m_VersionValueM8000 + "\n");
+            header.Append(m_UseStr + "=" + m_numOfSymbols.ToString() + "," + m_symbolEncoding.ToString() + ","
+                + m_maskUsed.ToString().Substring(1) + "," + m_squelchUsed.ToString().Substring(1) + "\n");
+            if (m_Description != null)
+                header.Append(m_DescriptionStr + "=" + m_Description + "\n");
+            header.Append(m_PackStr + "=" + m_PackValue.ToString() + "\n");
+            header.Append(m_DataStr + "=\n");
+            binWriter.Write(Encoding.ASCII.GetBytes(header.ToString()));
         }
 
         private UsedAttribute ParseUsedAttribute(string useAttributeStr)

@@ -47,7 +47,7 @@ namespace TelbeRen.SerialDecode.FileFormats.Ptrn
                         // Each byte becomes eight characters, most significant bit first: 0x05
                         // gives "00000101". A read past the end stops the loop and keeps the bits
                         // read so far.
-                        for (long i = 0; i <= m_FileHeader.Length / 8; i++)
+                        for (long i = 0; i < (m_FileHeader.Length + 7) / 8; i++)
                         {
                             dataString.Append(Convert.ToString(m_binFile.ReadByte(), 2).PadLeft(8, '0'));
                         }
