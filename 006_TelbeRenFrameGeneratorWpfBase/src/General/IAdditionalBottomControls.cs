@@ -1,5 +1,6 @@
 using TelbeRen.DormeDor.Base;
 using TelbeRen.DormeDor.Base.Interfaces;
+using TelbeRen.DormeDor.Base.VFGroupContainer;
 
 namespace TelbeRen.FrameGeneratorWpfBase.General
 {
@@ -8,7 +9,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.General
     /// </summary>
     public interface IAdditionalBottomControls
     {
-        VFGroupContainer.VFRow ControlsList { get; set; }
+        VFRow ControlsList { get; set; }
         void Add(IVFValueElement visualElement, double relativeSize = 100);
     }
 }

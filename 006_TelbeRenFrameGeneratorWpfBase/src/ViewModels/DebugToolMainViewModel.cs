@@ -1,8 +1,8 @@
 using TelbeRen.FrameGeneratorWpfBase.Avalon;
 using TelbeRen.FrameGeneratorWpfBase.Avalon.Interfaces;
 using TelbeRen.FrameGeneratorWpfBase.Events.ApplicationEvents;
-using TelbeRen.FrameGeneratorWpfBase.Events.ApplicationEvents.AppEvent;
-using TelbeRen.FrameGeneratorWpfBase.Events.ApplicationEvents.AppState;
+using static TelbeRen.FrameGeneratorWpfBase.Events.ApplicationEvents.AppEvent;
+using static TelbeRen.FrameGeneratorWpfBase.Events.ApplicationEvents.AppState;
 using TelbeRen.FrameGeneratorWpfBase.General;
 using TelbeRen.DormeDor.Base;
 using TelbeRen.DormeDor.Base.Services;

@@ -1,5 +1,4 @@
 using TelbeRen.FrameGeneratorWpfBase.General;
-using TelbeRen.FrameGeneratorWpfBase.DormeDorAdapter;
 using TelbeRen.DormeDor.Base;
 using TelbeRen.DormeDor.Instruments;
 using TelbeRen.WpfUtilities.Events;

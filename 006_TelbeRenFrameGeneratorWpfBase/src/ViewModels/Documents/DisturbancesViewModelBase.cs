@@ -1,5 +1,4 @@
 using TelbeRen.FrameGeneratorWpfBase.General;
-using TelbeRen.FrameGeneratorWpfBase.ViewModels.Documents.Disturbances;
 using TelbeRen.DormeDor.Base;
 using TelbeRen.DormeDor.Base.Interfaces;
 using TelbeRen.WpfUtilities.Events;

@@ -1,0 +1,15 @@
+namespace TelbeRen.FrameGeneratorWpfBase.Properties {
+    /// <summary>
+    ///   The application's user settings, saved when the application exits.
+    /// </summary>
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+        
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+        
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+    }
+}

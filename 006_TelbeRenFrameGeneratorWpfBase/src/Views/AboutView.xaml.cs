@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Markup;
+using TelbeRen.DormeDor.Base;
+
+namespace TelbeRen.FrameGeneratorWpfBase.Views
+{
+    /// <summary>
+    /// About dialog showing the program name and version; its OK button closes it.
+    /// </summary>
+    public partial class AboutView : Window
+    {
+        public AboutView()
+        {
+            ((IComponentConnector)this).InitializeComponent();
+            DataContext = new { ProgramInformation.Name, ProgramInformation.Version };
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Markup;
+
+namespace TelbeRen.FrameGeneratorWpfBase.Views
+{
+    /// <summary>
+    /// The shell: switches the dynamic launch region between the connection view and the debug
+    /// tool view, and shows the progress bar. Its view model is LaunchWindowViewModel.
+    /// </summary>
+    public partial class LaunchWindow : Window
+    {
+        public LaunchWindow()
+        {
+            // InitializeComponent is generated from the XAML; called through the interface that the
+            // generated half implements, so this file also compiles on its own.
+            ((IComponentConnector)this).InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows;
+using System.Windows.Markup;
+
+namespace TelbeRen.FrameGeneratorWpfBase.Views
+{
+    /// <summary>
+    /// Splash screen showing the texts of SplashViewModel while the application starts.
+    /// </summary>
+    public partial class Splash : Window
+    {
+        public Splash()
+        {
+            ((IComponentConnector)this).InitializeComponent();
+        }
+    }
+}
