@@ -16,9 +16,11 @@ namespace Examples
             switch (command)
             {
                 case "decode": return SerialDecodeExample.Run(rest);
+                case "d9040mphc": return D9040MPHCExample.Run(rest);
                 default:
                     Console.Error.WriteLine("Usage: Examples.exe <command> [arguments]");
                     Console.Error.WriteLine("  decode <file.bin|.csv|.tsv|.ptrn> <dataRate> [recover]   (008)");
+                    Console.Error.WriteLine("  d9040mphc [--identity <app identity answer>] <prompt> [prompt ...]   (002)");
                     return 2;
             }
         }
