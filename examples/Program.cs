@@ -15,9 +15,11 @@ namespace Examples
             Array.Copy(args, 1, rest, 0, rest.Length);
             switch (command)
             {
+                case "diagram": return ConnectionDiagramExample.Run(rest);
                 case "decode": return SerialDecodeExample.Run(rest);
                 default:
                     Console.Error.WriteLine("Usage: Examples.exe <command> [arguments]");
+                    Console.Error.WriteLine("  diagram <instrument-files folder> <config xml|CPort|DPort> [noscope]   (001)");
                     Console.Error.WriteLine("  decode <file.bin|.csv|.tsv|.ptrn> <dataRate> [recover]   (008)");
                     return 2;
             }

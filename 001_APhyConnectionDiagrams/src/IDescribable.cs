@@ -1,0 +1,10 @@
+namespace APhyConnectionDiagrams
+{
+    /// <summary>
+    /// A drawing element that names itself to the user.
+    /// </summary>
+    public interface IDescribable
+    {
+        string Description { get; }
+    }
+}
