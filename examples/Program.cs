@@ -12,13 +12,15 @@ namespace Examples
         {
             string command = args.Length > 0 ? args[0] : "";
             string[] rest = new string[Math.Max(0, args.Length - 1)];
-            Array.Copy(args, 1, rest, 0, rest.Length);
+            Array.Copy(args, Math.Min(1, args.Length), rest, 0, rest.Length);
             switch (command)
             {
+                case "diagram": return ConnectionDiagramExample.Run(rest);
                 case "decode": return SerialDecodeExample.Run(rest);
                 case "d9040mphc": return D9040MPHCExample.Run(rest);
                 default:
                     Console.Error.WriteLine("Usage: Examples.exe <command> [arguments]");
+                    Console.Error.WriteLine("  diagram <instrument-files folder> <config xml|CPort|DPort> [noscope]   (001)");
                     Console.Error.WriteLine("  decode <file.bin|.csv|.tsv|.ptrn> <dataRate> [recover]   (008)");
                     Console.Error.WriteLine("  d9040mphc [--identity <app identity answer>] <prompt> [prompt ...]   (002)");
                     return 2;
