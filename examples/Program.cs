@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace Examples
 {
@@ -11,8 +12,7 @@ namespace Examples
         public static int Main(string[] args)
         {
             string command = args.Length > 0 ? args[0] : "";
-            string[] rest = new string[Math.Max(0, args.Length - 1)];
-            Array.Copy(args, Math.Min(1, args.Length), rest, 0, rest.Length);
+            string[] rest = args.Skip(1).ToArray();
             switch (command)
             {
                 case "diagram": return ConnectionDiagramExample.Run(rest);
