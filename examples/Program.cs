@@ -16,9 +16,11 @@ namespace Examples
             switch (command)
             {
                 case "decode": return SerialDecodeExample.Run(rest);
+                case "excel": return ExcelViewerExample.Run(rest);
                 default:
                     Console.Error.WriteLine("Usage: Examples.exe <command> [arguments]");
                     Console.Error.WriteLine("  decode <file.bin|.csv|.tsv|.ptrn> <dataRate> [recover]   (008)");
+                    Console.Error.WriteLine("  excel <table.csv> <saved workbook>                      (010, 004)");
                     return 2;
             }
         }

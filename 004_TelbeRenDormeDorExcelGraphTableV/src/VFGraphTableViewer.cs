@@ -234,13 +234,14 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
             }
 
             // Releasing the sheets before the workbook drops the child reference first; both
-            // fields are set to null afterwards so a second call does nothing.
-            if (m_oSheets != null)
+            // fields are set to null afterwards so a second call does nothing. Only COM objects
+            // are released: under Mono, Excel's objects are not COM objects.
+            if (m_oSheets != null && Marshal.IsComObject(m_oSheets))
             {
                 Marshal.ReleaseComObject(m_oSheets);
             }
 
-            if (m_oWorkbook != null)
+            if (m_oWorkbook != null && Marshal.IsComObject(m_oWorkbook))
             {
                 Marshal.ReleaseComObject(m_oWorkbook);
             }

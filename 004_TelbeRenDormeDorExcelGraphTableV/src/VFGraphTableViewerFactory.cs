@@ -278,7 +278,9 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
             
             if (m_oWorkbooks != null)
             {
-                Marshal.ReleaseComObject(m_oWorkbooks);
+                // Only COM objects are released: under Mono, Excel's objects are not COM objects.
+                if (Marshal.IsComObject(m_oWorkbooks))
+                    Marshal.ReleaseComObject(m_oWorkbooks);
                 m_oWorkbooks = null;
             }
 
@@ -288,7 +290,8 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
             {
                 if (m_oExcel != null)
                 {
-                    Marshal.ReleaseComObject(m_oExcel);
+                    if (Marshal.IsComObject(m_oExcel))
+                        Marshal.ReleaseComObject(m_oExcel);
                     m_oExcel = null;
                 }
 

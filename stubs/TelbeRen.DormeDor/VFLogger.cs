@@ -4,7 +4,7 @@ using System;
 
 namespace TelbeRen.DormeDor.Logging
 {
-    public class VFLogger
+    public partial class VFLogger
     {
         public static VFLogger Instance { get; } = new VFLogger();
 
