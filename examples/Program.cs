@@ -18,11 +18,13 @@ namespace Examples
                 case "diagram": return ConnectionDiagramExample.Run(rest);
                 case "decode": return SerialDecodeExample.Run(rest);
                 case "d9040mphc": return D9040MPHCExample.Run(rest);
+                case "excel": return ExcelViewerExample.Run(rest);
                 default:
                     Console.Error.WriteLine("Usage: Examples.exe <command> [arguments]");
                     Console.Error.WriteLine("  diagram <instrument-files folder> <config xml|CPort|DPort> [noscope]   (001)");
                     Console.Error.WriteLine("  decode <file.bin|.csv|.tsv|.ptrn> <dataRate> [recover]   (008)");
                     Console.Error.WriteLine("  d9040mphc [--identity <app identity answer>] <prompt> [prompt ...]   (002)");
+                    Console.Error.WriteLine("  excel <table.csv> <saved workbook>                      (010, 004)");
                     return 2;
             }
         }
