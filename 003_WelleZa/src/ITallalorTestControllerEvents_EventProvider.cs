@@ -224,12 +224,8 @@ namespace WelleZa
 
         public void Dispose()
         {
-            // Runs this type's non-public Finalize through reflection, so explicit disposal does
-            // the same cleanup as finalization.
-            typeof(ITallalorTestControllerEvents_EventProvider)
-                .GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(this, null);
-            // Stops the finalizer from running that cleanup a second time after Dispose.
+            // Unadvises every sink still advised and releases the connection point.
+            Cleanup();
             System.GC.SuppressFinalize(this);
         }
     }

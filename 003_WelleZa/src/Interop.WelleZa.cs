@@ -153,9 +153,8 @@ namespace WelleZa
         }
         public void Dispose()
         {
-            // Calls the finalizer body directly; SuppressFinalize then keeps the runtime from
-            // running it a second time for this object.
-            Finalize();
+            // Unadvises every sink still advised and releases the connection point.
+            Cleanup();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -419,7 +418,7 @@ namespace WelleZa
         }
         public void Dispose()
         {
-            Finalize();
+            Cleanup();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -505,8 +504,8 @@ namespace WelleZa
         }
         public void Dispose()
         {
-            // Runs the finalizer body now; SuppressFinalize stops a second run by the runtime.
-            Finalize();
+            // Unadvises every sink still advised and releases the connection point.
+            Cleanup();
             System.GC.SuppressFinalize(this);
         }
     }

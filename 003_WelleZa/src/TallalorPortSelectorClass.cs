@@ -14,7 +14,7 @@ namespace WelleZa {
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("WelleZa.ITallalorPortSelectorEvents\0\0")]
-    public class TallalorPortSelectorClass : ITallalorPortSelector, TallalorPortSelector, ITallalorPortSelectorEvents_Event {
+    public partial class TallalorPortSelectorClass : ITallalorPortSelector, TallalorPortSelector, ITallalorPortSelectorEvents_Event {
         
         /// <summary>
         /// The count and the array pass both ways by reference. Passing an uninitialised Array

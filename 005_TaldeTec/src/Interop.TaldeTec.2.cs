@@ -7,79 +7,6 @@ using System.Runtime.InteropServices.ComTypes;
 namespace TaldeTec
 {
 
-	/// <summary>
-	/// InterfaceType 1 is IUnknown-based: calls go through the vtable in declaration order.
-	/// Reordering or inserting members shifts every later slot.
-	/// </summary>
-	[TypeLibType(((short)(4096)))]
-	[InterfaceType(((short)(1)))]
-	[Guid("E62097A1-A735-11D1-B51C-006008903111")]
-	public interface ITallalorModuleManager: ITallalorModuleManagerError
-	{
-		int GetFirstModuleCtId(
-			out int iReserved);
-
-
-		int GetNextModuleCtId(
-			out int iReserved);
-
-
-		uint GetFirstModule(
-			out ETallalorRmErrorState eModuleState,
-			out int iCtId);
-
-
-		uint GetNextModule(
-			out ETallalorRmErrorState eModuleState,
-			out int iCtId);
-
-
-		int LookupModuleCtId(
-			int iReserved,
-			int iProtocol,
-			int iNetwork,
-			int iNode,
-			int iCard,
-			int iBasePort);
-
-
-		uint GetModuleState();
-
-
-		void GetModuleDimensions(
-			ref int iReserved,
-			out int iModules,
-			out int iNetworks,
-			out int iNodes);
-
-
-		void GetModuleIdentifiers(
-			int iCtId,
-			out int iProtocol,
-			out int iNetwork,
-			out int iNode,
-			out int iCard,
-			out int iBasePort);
-
-
-		void GetNetworkProtocol(
-			int iReserved,
-			out int iProtocol);
-
-
-		ITallalorConfig GetModuleConfigObject(
-			int iCtId);
-
-
-		void SetConfigPollingInterval(
-			int iCtId,
-			uint ulIntervalMs);
-
-
-		int GetSystemUsage(
-			int iReserved);
-	}
-
 	[TypeLibType(((short)(4096)))]
 	[ComImport()]
 	[Guid("E1046C13-07C6-11D2-B51C-006008903111")]
@@ -92,34 +19,6 @@ namespace TaldeTec
 
 
 		uint ClearError();
-	}
-
-	[ComConversionLoss()]
-	[TypeLibType(((short)(4160)))]
-	[Guid("E620C112-A735-11D1-B51C-006008903111")]
-	public interface ITallalorModuleManagerEvents
-	{
-		/// <summary>
-		/// Events are routed by DispId, not by name or position, so these IDs must match the ones
-		/// the source fires with.
-		/// </summary>
-		[ComConversionLoss()]
-		[DispId(((int)(1)))]
-		void SystemStateChanged(
-			[In(), Out()]
-			ref ETallalorRmSystemState eState);
-
-
-		/// <summary>
-		/// eState is passed in and out, so a value the handler writes goes back to the source.
-		/// </summary>
-		[ComConversionLoss()]
-		[DispId(((int)(2)))]
-		void ModuleStateChanged(
-			[In()]
-			int iCtId,
-			[In(), Out()]
-			ref ETallalorRmErrorState eState);
 	}
 
 	[StructLayout(LayoutKind.Sequential)]
@@ -293,63 +192,15 @@ namespace TaldeTec
 			m_ConnectionPointContainer = (IConnectionPointContainer)container;
 		}
 		/// <summary>
-		/// Calls Finalize directly, then suppresses finalization so the GC does not call it a
-		/// second time.
+		/// Unadvises every sink still advised and releases the connection point.
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			Cleanup();
 			GC.SuppressFinalize(this);
 		}
 	}
 
-	/// <summary>
-	/// DefaultMember makes Item the default member for late-bound callers, so a session can be
-	/// fetched by name without naming Item.
-	/// </summary>
-	[DefaultMember("Item")]
-	[TypeLibType(((short)(4096)))]
-	[Guid("01599834-A731-11D1-B51C-006008903111")]
-	public interface IWelleZaManager: IWelleZaManagerError
-	{
-		[return: MarshalAs(UnmanagedType.BStr)]
-		string GetNextSessionName();
-
-
-		IWelleZa OpenSession(
-			[MarshalAs(UnmanagedType.BStr)]
-			string pbsSessionName);
-
-
-		void CloseSession(
-			IWelleZa pSession);
-
-
-		void SetSessionLabel(
-			[MarshalAs(UnmanagedType.BStr)]
-			string pbsSessionName,
-			[MarshalAs(UnmanagedType.BStr)]
-			string pbsSessionLabel);
-
-
-		void SetMaxGuiConnections(
-			uint ulMaxCount);
-
-
-		uint GetSessionentState(
-			[MarshalAs(UnmanagedType.BStr)]
-			string pbsSessionName);
-
-
-		IWelleZa Item(
-			[MarshalAs(UnmanagedType.BStr)]
-			string pbsSessionName);
-
-
-		void FilterEnabled(
-			bool bVal);
-	}
-	
 	/// <summary>
 	/// IUnknown-based like the module manager interface, so declaration order is the vtable order
 	/// and must not change.
@@ -368,63 +219,6 @@ namespace TaldeTec
 
 
 		uint ClearError();
-	}
-
-	[TypeLibType(((short)(4160)))]
-	[Guid("01599CE0-A735-11D1-B51C-006008903111")]
-	[ComConversionLoss()]
-	public interface IWelleZaManagerEvents
-	{
-		[DispId(((int)(1)))]
-		[ComConversionLoss()]
-		void SessionOpened(
-			[MarshalAs(UnmanagedType.BStr), In()]
-			string bsName);
-
-
-		[ComConversionLoss()]
-		[DispId(((int)(2)))]
-		void SessionClosed(
-			[MarshalAs(UnmanagedType.BStr), In()]
-			string bsName);
-
-
-		[ComConversionLoss()]
-		[DispId(((int)(3)))]
-		void SessionLabelChanged(
-			[MarshalAs(UnmanagedType.BStr), In()]
-			string bsName,
-			[MarshalAs(UnmanagedType.BStr), In()]
-			string bsLabel);
-
-
-		[DispId(((int)(5)))]
-		[ComConversionLoss()]
-		void SessionManagerBeingDestroyed();
-
-
-		[ComConversionLoss()]
-		[DispId(((int)(6)))]
-		void Connection(
-			[MarshalAs(UnmanagedType.BStr), In()]
-			string bsSessionName);
-
-
-		[DispId(((int)(7)))]
-		[ComConversionLoss()]
-		void SessionDying(
-			[MarshalAs(UnmanagedType.BStr), In()]
-			string bsSessionName);
-
-
-		/// <summary>
-		/// lUseCount is in/out, so a value the handler writes is passed back to the source.
-		/// </summary>
-		[DispId(((int)(8)))]
-		[ComConversionLoss()]
-		void MaxGuiConnectionsChanged(
-			[In(), Out()]
-			ref int lUseCount);
 	}
 
 	[StructLayout(LayoutKind.Sequential)]
@@ -859,11 +653,11 @@ namespace TaldeTec
 			m_ConnectionPointContainer = (IConnectionPointContainer)container;
 		}
 		/// <summary>
-		/// Calls Finalize directly, then suppresses finalization so it is not run twice.
+		/// Unadvises every sink still advised and releases the connection point.
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			Cleanup();
 			GC.SuppressFinalize(this);
 		}
 	}

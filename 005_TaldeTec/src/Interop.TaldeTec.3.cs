@@ -2,6 +2,7 @@ namespace TaldeTec {
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
+    using WelleZa;
 
     /// <summary>
     /// Members of a ComImport interface bind to vtable slots in declaration order, so adding,

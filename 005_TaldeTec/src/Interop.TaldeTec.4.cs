@@ -1,6 +1,7 @@
 namespace TaldeTec {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
+    using WelleZa;
     
     
     /// <summary>
@@ -43,7 +44,7 @@ namespace TaldeTec {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     [ComSourceInterfaces("TaldeTec.ITallalorModuleManagerEvents\0\0")]
-    public class IntModuleManagerClass : IIntModuleManager, IntModuleManager, ITallalorModuleManagerEvents_Event {
+    public partial class IntModuleManagerClass : IIntModuleManager, IntModuleManager, ITallalorModuleManagerEvents_Event {
         
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -286,12 +286,11 @@ namespace QuanoRen {
 		}
 	
 		/// <summary>
-		/// Runs Finalize explicitly, then suppresses finalization so the collector does not run it
-		/// a second time.
+		/// Unadvises every sink still advised and releases the connection point.
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			Cleanup();
 			GC.SuppressFinalize(this);
 		}
 	

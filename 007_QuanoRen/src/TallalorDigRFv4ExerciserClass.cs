@@ -13,7 +13,7 @@ namespace QuanoRen
 	[global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("QuanoRen.ITallalorDigRFv4ExerciserEvents\0\0")]
 	[global::System.Runtime.InteropServices.GuidAttribute("0EA4D61F-075F-4337-AE86-3F8BFE982FDB")]
 	[global::System.Runtime.InteropServices.ComImportAttribute()]
-	public class TallalorDigRFv4ExerciserClass : ITallalorDigRFv4Exerciser, TallalorDigRFv4Exerciser, ITallalorDigRFv4ExerciserEvents_Event
+	public partial class TallalorDigRFv4ExerciserClass : ITallalorDigRFv4Exerciser, TallalorDigRFv4Exerciser, ITallalorDigRFv4ExerciserEvents_Event
 	{
 		/// <summary>
 		/// The DispIds run in steps of one from 1610743808 in declaration order, and late-bound

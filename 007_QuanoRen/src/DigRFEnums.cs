@@ -1,0 +1,65 @@
+namespace QuanoRen
+{
+    // The exerciser's type-library enums. The code names no member of any of them, so each carries only
+    // its name; values cross the COM boundary as the server's numbers.
+    public enum EDIGRCaptureControl { }
+    public enum EDIGRFAnalyzerDirection { }
+    public enum EDIGRFCaptureState { }
+    public enum EDIGRFClockOut { }
+    public enum EDIGRFDataFileExtra { }
+    public enum EDIGRFErrorFlags { }
+    public enum EDIGRFFrameError { }
+    public enum EDIGRFGPIOBank { }
+    public enum EDIGRFGPIOControl { }
+    public enum EDIGRFGPIOEnableOut { }
+    public enum EDIGRFGPIOProp { }
+    public enum EDIGRFGPIORunState { }
+    public enum EDIGRFGPIOVcc { }
+    public enum EDIGRFInterfaceType { }
+    public enum EDIGRFInternalLoopback { }
+    public enum EDIGRFLinkProp { }
+    public enum EDIGRFLinkType { }
+    public enum EDIGRFMGTClockSource { }
+    public enum EDIGRFMemoryType { }
+    public enum EDIGRFPRBSMode { }
+    public enum EDIGRFPRBSRunType { }
+    public enum EDIGRFPRBSType { }
+    public enum EDIGRFPolarity { }
+    public enum EDIGRFProp { }
+    public enum EDIGRFProtocolError { }
+    public enum EDIGRFRxFrameProperty { }
+    public enum EDIGRFRxRunType { }
+    public enum EDIGRFRxType { }
+    public enum EDIGRFSequencerAction { }
+    public enum EDIGRFSequencerProperty { }
+    public enum EDIGRFSequencerTrigger { }
+    public enum EDIGRFStat { }
+    public enum EDIGRFStatisticCounterStatus { }
+    public enum EDIGRFTransmissionState { }
+    public enum EDIGRFTrigPatternIndex { }
+    public enum EDIGRFTriggerAction { }
+    public enum EDIGRFTriggerInput { }
+    public enum EDIGRFTriggers { }
+    public enum EDIGRFTxBehaviorCntrl { }
+    public enum EDIGRFTxBehaviorProperty { }
+    public enum EDIGRFTxFrameProperty { }
+    public enum EDIGRFTxPriority { }
+    public enum EDIGRFTxRunType { }
+    public enum EDIGRFTxTimerType { }
+    public enum EDIGRFTxType { }
+    public enum EDIGRFV3ClockSpeed { }
+    public enum EDIGRFV3LinkMap { }
+    public enum EDIGRFV3LinkSpeed { }
+    public enum EDIGRFV3ProbeConf { }
+    public enum EDIGRFV3TxSpeedControl { }
+    public enum EDIGRFV4AckControlProperty { }
+    public enum EDIGRFV4ClockSpeed { }
+    public enum EDIGRFV4CompareStat { }
+    public enum EDIGRFV4EnableCLCAck { }
+    public enum EDIGRFV4LineRate { }
+    public enum EDIGRFV4ProbeConf { }
+    public enum EDIGRFV4RxFrameChecks { }
+    public enum EDIGRFV4SpeedMode { }
+    public enum EDIGRFV4TriggerOnError { }
+    public enum ETallalorDigRFError { }
+}
