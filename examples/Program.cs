@@ -16,9 +16,11 @@ namespace Examples
             switch (command)
             {
                 case "decode": return SerialDecodeExample.Run(rest);
+                case "m8000": return M8000Example.Run(rest);
                 default:
                     Console.Error.WriteLine("Usage: Examples.exe <command> [arguments]");
                     Console.Error.WriteLine("  decode <file.bin|.csv|.tsv|.ptrn> <dataRate> [recover]   (008)");
+                    Console.Error.WriteLine("  m8000 <offline <products> | sim <configuration> | <VISA resource>> [<channel> <setting> <value>]   (009)");
                     return 2;
             }
         }
