@@ -37,7 +37,7 @@ namespace TelbeRen.DormeDor.Instruments
         /// <summary>
         /// Whether a sequence bound to this module restarts on a plain restart command.
         /// </summary>
-        public bool BoundSequenceCanBeRestarted { get; set; } = true;
+        public bool BoundSequenceCanBeRestarted { get; } = true;
 
         /// <summary>
         /// The record that the instrument answers about the module (identifier, product number,

@@ -55,7 +55,7 @@ namespace M8000Simulator
             new Thread(Serve) { IsBackground = true }.Start();
         }
 
-        public string Identity { get; set; } = "TelbeRen,M8000 simulated instrument,0,1.0";
+        public string Identity { get; } = "TelbeRen,M8000 simulated instrument,0,1.0";
 
         public string VisaResource
         {
