@@ -40,9 +40,7 @@ namespace Examples
                     foreach (VFAgM8000Channel channel in module.Channels)
                         Console.WriteLine("  {0} ({1})", channel.Identifier, channel.GetType().Name);
                 }
-                if (setting.Length == 3)
-                    SetAndReadBack(system.Channels.Single(c => c.Identifier == setting[0]), setting[1], setting[2]);
-                return 0;
+                return setting.Length == 3 ? SetAndReadBack(system.Channels.Single(c => c.Identifier == setting[0]), setting[1], setting[2]) : 0;
             }
             finally
             {
@@ -56,14 +54,22 @@ namespace Examples
         /// The setting is a channel property of type IInstrumentParameter&lt;T&gt;; the value is read
         /// as T (an enum member by name, numbers in invariant culture).
         /// </summary>
-        private static void SetAndReadBack(VFAgM8000Channel channel, string name, string text)
+        private static int SetAndReadBack(VFAgM8000Channel channel, string name, string text)
         {
-            object parameter = channel.GetType().GetProperty(name).GetValue(channel);
-            Type parameterType = parameter.GetType().GetInterfaces().Single(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IInstrumentParameter<>));
+            PropertyInfo property = channel.GetType().GetProperty(name);
+            Type parameterType = property == null ? null : property.PropertyType.GetInterfaces().Concat(new[] { property.PropertyType })
+                .FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IInstrumentParameter<>));
+            if (parameterType == null)
+            {
+                Console.Error.WriteLine("{0} ({1}) has no setting {2}", channel.Identifier, channel.GetType().Name, name);
+                return 2;
+            }
+            object parameter = property.GetValue(channel);
             Type valueType = parameterType.GetGenericArguments()[0];
             object value = valueType.IsEnum ? Enum.Parse(valueType, text, true) : Convert.ChangeType(text, valueType, CultureInfo.InvariantCulture);
             parameterType.GetMethod("Set").Invoke(parameter, new[] { value });
             Console.WriteLine("{0}.{1} set to {2}, reads back {3}", channel.Identifier, name, value, parameterType.GetMethod("Get").Invoke(parameter, null));
+            return 0;
         }
     }
 }
