@@ -1,10 +1,10 @@
-// Stand-in of the host framework's string helpers (TelbeRen.DormeDor.Base.VFString): parsing an
+// Stand-in of the host framework's string helpers (TelbeRen.DormeDor.Base): parsing an
 // enum member from its name.
 using System;
 
 namespace TelbeRen.DormeDor.Base
 {
-    public static partial class VFString
+    public static partial class StringExtensions
     {
         /// <summary>
         /// Parses the name of a member of T, ignoring case; an unknown name throws ArgumentException.
