@@ -211,8 +211,9 @@ namespace TelbeRen.DormeDor.Instruments
             process.BeginErrorReadLine();
 
             // WaitForExit with a timeout may return before all redirected output has been
-            // delivered to the handlers.
-            process.WaitForExit(m_ProcessTimeoutInSeconds * 1000); //Milliseconds
+            // delivered to the handlers; once the process has exited, the wait without a timeout
+            // waits for the rest of it.
+            if (process.WaitForExit(m_ProcessTimeoutInSeconds * 1000)) process.WaitForExit(); //Milliseconds
 
             // The process is killed without waiting, so the result read afterwards may be
             // incomplete.
