@@ -16,9 +16,11 @@ namespace Examples
             switch (command)
             {
                 case "decode": return SerialDecodeExample.Run(rest);
+                case "sigtest": return SigTestExample.Run(rest);
                 default:
                     Console.Error.WriteLine("Usage: Examples.exe <command> [arguments]");
                     Console.Error.WriteLine("  decode <file.bin|.csv|.tsv|.ptrn> <dataRate> [recover]   (008)");
+                    Console.Error.WriteLine("  sigtest <installation directory> [waveform.bin]   (011)");
                     return 2;
             }
         }
