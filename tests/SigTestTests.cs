@@ -14,9 +14,17 @@ using Xunit;
 /// 011: command lines, configuration, raw results, jobs run by the SigTest stand-in, and the two pickers
 /// (these need a display: run under xvfb-run -a).
 /// </summary>
-public class SigTestTests
+public class SigTestTests : IDisposable
 {
     const double Ui = 62.5e-12;
+    readonly string m_Root = Path.Combine(Path.GetTempPath(), "SigTestTests", Guid.NewGuid().ToString("N"));
+    readonly string m_ApplicationName = "SigTestTests" + Guid.NewGuid().ToString("N");
+
+    public void Dispose()
+    {
+        VFFileSystem.DeleteDirectory(m_Root);
+        VFFileSystem.DeleteDirectory(Path.Combine(VFDirectories.Temp, m_ApplicationName));
+    }
 
     [Fact]
     public void CommandLines_ForSigTestAndPhoenix()
@@ -84,7 +92,7 @@ public class SigTestTests
     [Fact]
     public void RawResults_FromSigTestAndPhoenixFiles()
     {
-        string file = Path.GetTempFileName();
+        string file = Path.Combine(Directory.CreateDirectory(m_Root).FullName, "results.txt");
         File.WriteAllText(file, "\nEye Height (mV)\tSigTest Version\tTemplate\tPass / Fail\n390.5\t4.0.52\tRxCal.dat\tPass\n\n");
         var results = SigTestRawResults.FromFile("\"" + file + "\"\r\n", false);
         Assert.Equal(0, results.ReturnCode);
@@ -102,7 +110,7 @@ public class SigTestTests
     [Fact]
     public void RawResults_VersionsWithMissingValue_ShiftValuesAfterPassFail()
     {
-        string file = Path.GetTempFileName();
+        string file = Path.Combine(Directory.CreateDirectory(m_Root).FullName, "results.txt");
         var names = Enumerable.Range(0, 40).Select(i => "n" + i).ToArray();
         var values = Enumerable.Range(0, 39).Select(i => i == 36 ? "4.0.30" : "v" + i).ToArray();
         File.WriteAllLines(file, new[] { string.Join("\t", names), string.Join("\t", values) });
@@ -116,7 +124,7 @@ public class SigTestTests
     public void Jobs_Init_BuildsAPatchedWorkspacePerWorker()
     {
         string installation = MakeInstallation("SigTest_4.0.52", "SigTest.exe");
-        var processor = new TestProcessor(new TestConfiguration(installation, null), 2, 600);
+        var processor = new TestProcessor(m_ApplicationName, new TestConfiguration(installation, null), 2, 600);
         processor.Init(true, Path.Combine(installation, "SigTest.exe"));
         for (int worker = 0; worker < 2; worker++)
         {
@@ -133,7 +141,7 @@ public class SigTestTests
     public void Jobs_ExecuteJob_RunsTheToolOnTheWrittenWaveform()
     {
         var config = new TestConfiguration(MakeInstallation("SigTest_4.0.52", "SigTest.exe"), null);
-        var processor = new TestProcessor(config, 1, 600);
+        var processor = new TestProcessor(m_ApplicationName, config, 1, 600);
         processor.Init(true, config.InstallDirectory);
         string waveform = processor.WriteBinFileWithBasePath("jitter", Waveform(0.2, 3e-12), Ui / 8);
 
@@ -152,7 +160,7 @@ public class SigTestTests
     public void Jobs_EnqueuedOnSeveralWorkers_AllComeBack()
     {
         var config = new TestConfiguration(MakeInstallation("SigTest Phoenix 5.1.10", "SigTestPhoenix.exe"), null);
-        var processor = new TestProcessor(config, 2, 600);
+        var processor = new TestProcessor(m_ApplicationName, config, 2, 600);
         processor.Init(true, config.InstallDirectory);
         var amplitudes = new[] { 0.05, 0.1, 0.15, 0.2 };
         foreach (var amplitude in amplitudes)
@@ -176,7 +184,7 @@ public class SigTestTests
     public void Jobs_RunPastTheTimeout_IsEnded()
     {
         var config = new TestConfiguration(MakeInstallation("SigTest_4.0.52", "SigTest.exe"), null);
-        var processor = new TestProcessor(config, 1, 1) { Silent = false };
+        var processor = new TestProcessor(m_ApplicationName, config, 1, 1) { Silent = false };
         processor.Init(true, config.InstallDirectory);
         string waveform = processor.WriteBinFileWithBasePath("timeout", Waveform(0.2, 0), Ui / 8);
         var watch = Stopwatch.StartNew();
@@ -259,9 +267,9 @@ public class SigTestTests
     /// <summary>
     /// An installation of the stand-in tool in a new temporary folder, with one PCIe 4.0 template.
     /// </summary>
-    static string MakeInstallation(string folderName, string executableName)
+    string MakeInstallation(string folderName, string executableName)
     {
-        string directory = Path.Combine(Path.GetTempPath(), "SigTestTests", Guid.NewGuid().ToString("N"), folderName);
+        string directory = Path.Combine(m_Root, folderName);
         Directory.CreateDirectory(Path.Combine(directory, "templates", "PCIe_4_0"));
         string output = AppDomain.CurrentDomain.BaseDirectory;
         File.Copy(Path.Combine(output, "SigTest.exe"), Path.Combine(directory, executableName));
@@ -334,8 +342,8 @@ public class SigTestTests
     {
         readonly TestConfiguration m_Config;
 
-        public TestProcessor(TestConfiguration config, int workers, int timeoutSeconds)
-            : base("SigTestTests" + Guid.NewGuid().ToString("N"), workers, timeoutSeconds)
+        public TestProcessor(string applicationName, TestConfiguration config, int workers, int timeoutSeconds)
+            : base(applicationName, workers, timeoutSeconds)
         {
             m_Config = config;
         }

@@ -10,15 +10,8 @@ namespace TelbeRen.DormeDor.Base
             return string.IsNullOrEmpty(value);
         }
 
-        /// <summary>
-        /// Puts a path in double quotes, unless it is quoted already.
-        /// </summary>
         public static string AddQuotesToPath(this string path)
         {
-            if (path.Length > 1 && path.StartsWith("\"") && path.EndsWith("\""))
-            {
-                return path;
-            }
             return "\"" + path + "\"";
         }
     }

@@ -13,7 +13,7 @@ namespace TelbeRen.DormeDor.Base
             Value = defaultValue;
         }
 
-        public string Name { get; set; }
+        public string Name { get; }
 
         public string Value { get; set; }
 
