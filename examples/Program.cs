@@ -20,6 +20,7 @@ namespace Examples
                 case "d9040mphc": return D9040MPHCExample.Run(rest);
                 case "excel": return ExcelViewerExample.Run(rest);
                 case "m8000": return M8000Example.Run(rest);
+                case "sigtest": return SigTestExample.Run(rest);
                 default:
                     Console.Error.WriteLine("Usage: Examples.exe <command> [arguments]");
                     Console.Error.WriteLine("  diagram <instrument-files folder> <config xml|CPort|DPort> [noscope]   (001)");
@@ -27,6 +28,7 @@ namespace Examples
                     Console.Error.WriteLine("  d9040mphc [--identity <app identity answer>] <prompt> [prompt ...]   (002)");
                     Console.Error.WriteLine("  excel <table.csv> <saved workbook>                      (010, 004)");
                     Console.Error.WriteLine("  m8000 <offline <products> | sim <configuration> | <VISA resource>> [<channel> <setting> <value>]   (009)");
+                    Console.Error.WriteLine("  sigtest <installation directory> [waveform.bin]   (011)");
                     return 2;
             }
         }
