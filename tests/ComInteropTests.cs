@@ -57,14 +57,6 @@ public class ComInteropTests
     }
 
     [Theory, MemberData(nameof(Events))]
-    public void AddingAHandlerAdvisesASinkOnItsConnectionPoint(Type eventInterface, string eventName, object[] _)
-    {
-        var subscription = new Subscription(eventInterface, eventName);
-        subscription.Add(new List<object[]>());
-        Assert.Single(subscription.Point.Sinks);
-    }
-
-    [Theory, MemberData(nameof(Events))]
     public void RaisedEventReachesEveryHandlerWithItsArguments(Type eventInterface, string eventName, object[] args)
     {
         var subscription = new Subscription(eventInterface, eventName);
@@ -77,12 +69,13 @@ public class ComInteropTests
     }
 
     [Theory, MemberData(nameof(Events))]
-    public void RemovingOneOfTwoHandlersUnadvisesOnlyItsSink(Type eventInterface, string eventName, object[] args)
+    public void AddingAdvisesASinkAndRemovingOneOfTwoHandlersUnadvisesOnlyItsSink(Type eventInterface, string eventName, object[] args)
     {
         var subscription = new Subscription(eventInterface, eventName);
         List<object[]> first = new List<object[]>(), second = new List<object[]>();
         Delegate firstHandler = subscription.Add(first);
-        int firstCookie = subscription.Point.Sinks.Keys.Single();
+        // Adding a handler advises one sink on the connection point of its event interface.
+        int firstCookie = Assert.Single(subscription.Point.Sinks).Key;
         subscription.Add(second);
         subscription.Remove(firstHandler);
         Assert.DoesNotContain(firstCookie, subscription.Point.Sinks.Keys);
