@@ -202,7 +202,7 @@ namespace TaldeTec
 	}
 
 	/// <summary>
-	/// IUnknown-based like the module manager interface, so declaration order is the vtable order
+	/// IUnknown-based, so declaration order is the vtable order
 	/// and must not change.
 	/// </summary>
 	[TypeLibType(((short)(4096)))]
