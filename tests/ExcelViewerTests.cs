@@ -58,10 +58,13 @@ public class ExcelViewerTests
             table.AddEntry("Report", "lane1.html");
             table.AddEntry("Level", new VFValue(0.5, 1, false));
             table.SetParameter("Rate", "8 Gb/s");
+            table.AddParameter("Width", "4");
+            table.SetParameter("Width", "8");
 
             Assert.Equal("Levels", ((_Excel._Worksheet)viewer.Sheets[1]).Name);
             Assert.Equal("Receiver", Cell(viewer, 1, 1));
             Assert.Equal("8 Gb/s", Cell(viewer, 3, 2));
+            Assert.Null(Cell(viewer, 4, 2));
             Assert.Equal("Level", Cell(viewer, 5, 3));
             Assert.Equal(0.4, Cell(viewer, 6, 3));
             Assert.Equal("1", Cell(viewer, 7, 1));

@@ -167,8 +167,10 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
 
         public bool SetParameter(string parameterName, string parameterValue)
         {
-            int index = m_tableData == null ? -1 : m_tableData.ParameterNameList.IndexOf(parameterName);
-            if (m_oSheet == null || index < 0)
+            // A parameter added after Init has no row in the sheet: its row would be the blank
+            // row or the column heads.
+            int index = m_tableData.ParameterNameList.IndexOf(parameterName);
+            if (m_oSheet == null || m_nFirstParameterRow + index >= m_nHeadRow - 1)
             {
                 return false;
             }
@@ -242,8 +244,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
         /// </summary>
         private int LastRow(long columnID)
         {
-            VFColumnData column = m_tableData == null ? null : m_tableData.GetObject(columnID) as VFColumnData;
-            return column == null ? -1 : column.EntryList.Count - 1;
+            return ((VFColumnData)m_tableData.GetObject(columnID)).EntryList.Count - 1;
         }
 
         private _Excel.Range EntryCell(long columnID, int rowNumber)
@@ -256,7 +257,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
         /// </summary>
         private bool SetEntryCell(long columnID, int rowNumber, object entry)
         {
-            if (m_oSheet == null || rowNumber < 0 || !m_sheetColumns.ContainsKey(columnID))
+            if (m_oSheet == null || !m_sheetColumns.ContainsKey(columnID))
             {
                 return false;
             }
