@@ -1,6 +1,6 @@
 // Stand-in of Excel's workbooks (Microsoft.Office.Interop.Excel). A workbook file is text: a line
 // with the file format, then per sheet a line "[name]" followed by its rows, cells separated by tabs.
-// Open reads such a file (it must exist), SaveAs writes one.
+// SaveAs writes such a file; Open takes the sheets named in one (it must exist), without their cells.
 using System.Collections.Generic;
 using System.IO;
 
@@ -47,18 +47,12 @@ namespace Microsoft.Office.Interop.Excel
         {
             Application = application;
             Sheets = new Sheets(this);
-            Windows = new Windows(this);
-            Worksheet sheet = null;
+            Windows = new Windows();
             foreach (string line in lines)
             {
                 if (line.StartsWith("[") && line.EndsWith("]"))
                 {
-                    sheet = new Worksheet(this, line.Substring(1, line.Length - 2));
-                    Sheets.m_list.Add(sheet);
-                }
-                else if (sheet != null)
-                {
-                    sheet.AddRow(line);
+                    Sheets.m_list.Add(new Worksheet(this, line.Substring(1, line.Length - 2)));
                 }
             }
             ActiveSheet = Sheets.m_list[0];

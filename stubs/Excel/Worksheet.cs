@@ -31,14 +31,12 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// Adds a sheet after the sheet "after", else before the sheet "before", else at the end, and activates it.
+        /// Adds a sheet after the sheet "after" and activates it.
         /// </summary>
         public object Add(object before, object after, params object[] options)
         {
             var sheet = new Worksheet(m_workbook, "Sheet" + (m_list.Count + 1));
-            int position = after is Worksheet ? m_list.IndexOf((Worksheet)after) + 1
-                : before is Worksheet ? m_list.IndexOf((Worksheet)before) : m_list.Count;
-            m_list.Insert(position, sheet);
+            m_list.Insert(m_list.IndexOf((Worksheet)after) + 1, sheet);
             sheet.Activate();
             return sheet;
         }
@@ -84,24 +82,6 @@ namespace Microsoft.Office.Interop.Excel
             foreach (string row in Rows())
             {
                 Console.WriteLine(row);
-            }
-        }
-
-        /// <summary>
-        /// Reads a row of text cells separated by tabs below the rows there are; numbers become numbers.
-        /// </summary>
-        internal void AddRow(string line)
-        {
-            int row = m_values.Keys.Select(k => k.Item1).DefaultIfEmpty().Max() + 1;
-            string[] cells = line.Split('\t');
-            for (int column = 1; column <= cells.Length; column++)
-            {
-                double number;
-                string text = cells[column - 1];
-                if (text != "")
-                {
-                    m_values[(row, column)] = double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number) ? (object)number : text;
-                }
             }
         }
 
