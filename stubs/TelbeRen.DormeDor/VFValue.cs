@@ -1,5 +1,5 @@
 // Stand-in of the host framework's measured value (TelbeRen.DormeDor.Base): a number with its unit
-// (0: no unit).
+// (0: no unit). Nothing reads whether it is read-only, so that is not kept.
 namespace TelbeRen.DormeDor.Base
 {
     public partial class VFValue
@@ -8,13 +8,10 @@ namespace TelbeRen.DormeDor.Base
         {
             Value = value;
             Unit = unit;
-            ReadOnly = readOnly;
         }
 
         public double Value { get; set; }
 
         public int Unit { get; set; }
-
-        public bool ReadOnly { get; set; }
     }
 }
