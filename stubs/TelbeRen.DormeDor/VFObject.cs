@@ -24,7 +24,7 @@ namespace TelbeRen.DormeDor.Base
         /// <summary>
         /// Unique in this process for new objects; a loaded object takes its stored ID.
         /// </summary>
-        public long ID { get; set; }
+        public long ID { get; private set; }
 
         public VFLogger Log
         {
