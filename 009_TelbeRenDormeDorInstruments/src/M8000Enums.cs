@@ -40,13 +40,13 @@ namespace TelbeRen.DormeDor.Instruments
 
     public enum M8000CrestFactorUnitE { DB, LINear }
 
-    public enum RefClkFrequencyE { REF10, REF100 }
+    public enum RefClkFrequencyE { REF100 }
 
-    public enum M8000ClkMultLoopBandwidthE { LOW, HIGH }
+    public enum M8000ClkMultLoopBandwidthE { HIGH }
 
     public enum M8000SscTypeE { DOWN, ASYMmetric }
 
-    public enum M8000SscProfileE { TRIangular, ARBitrary }
+    public enum M8000SscProfileE { ARBitrary }
 
     public enum CaptureModeE { ERRor, TRIGger }
 

@@ -170,8 +170,8 @@ namespace TelbeRen.DormeDor.Instruments
 
     /// <summary>
     /// SCPI text of values: numbers in invariant culture, booleans as 1 and 0, enum members by
-    /// their mnemonic (answers in short form are understood), strings in double quotes, arrays
-    /// comma separated.
+    /// their mnemonic (answers in short form are understood), strings in double quotes; answers
+    /// of arrays comma separated.
     /// </summary>
     internal static class ScpiValue
     {
@@ -192,8 +192,6 @@ namespace TelbeRen.DormeDor.Instruments
                 return "\"" + ((string)value).Replace("\"", "\"\"") + "\"";
             if (value is double)
                 return ((double)value).ToString("R", CultureInfo.InvariantCulture);
-            if (value is Array)
-                return string.Join(",", ((Array)value).Cast<object>().Select(ToScpi));
             return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
