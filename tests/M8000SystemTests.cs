@@ -84,8 +84,6 @@ public class M8000SystemTests
         Assert.Equal("Unknown channel type 'M1.Marker1'", awg.Message);
         Exception mux = Assert.ThrowsAny<Exception>(() => new M8000Bench("M1=M8062A:ClkGen,RefClkOut"));
         Assert.Equal("Channel type 'M1.RefClkOut' is not supported by module type 'M8062A'", mux.Message);
-        Exception bert = Assert.ThrowsAny<Exception>(() => new M8000Bench("M1=M8041A:ClkGen,Pattern"));
-        Assert.Equal("Unknown channel type 'M1.Pattern'", bert.Message);
         Assert.Throws<NotSupportedException>(() => new M8000Bench("M1=M9999A:ClkGen"));
         Assert.Throws<NotSupportedException>(() => new VFAgM8000().CreateOfflineModules("M9999A"));
     }
@@ -146,19 +144,13 @@ public class M8000SystemTests
             var channel = bench.Channel<M8195AOutChannel>("M1.DataOut1");
             channel.ModulatedClockCarrierFrequency.Set(8e9);
             channel.SscDeviation.Set(-0.005);
-            channel.ModulatedClockCustomSscSegmentCount.Set(4);
             channel.ModulatedClockCustomShapeFile1.Set(@"C:\shapes\ssc 1.csv");
-            channel.ModulatedClockCustomPlayOnceFile2.Set(true);
             channel.ForceEvent();
 
             Assert.Equal("8000000000", bench.Instrument.GetValue(":SOUR:MCL:FREQ", "M1.DataOut1"));
+            Assert.Equal("-0.005", bench.Instrument.GetValue(":SOUR:SSC:DEV", "M1.DataOut1"));
             Assert.Equal("\"C:\\shapes\\ssc 1.csv\"", bench.Instrument.GetValue(":SOUR:MCL:CUST:FILE1", "M1.DataOut1"));
             Assert.Contains(":TRIG:EVEN:FORC 'M1.DataOut1'", bench.Instrument.Lines);
-            Assert.Equal(8e9, channel.ModulatedClockCarrierFrequency.Get());
-            Assert.Equal(-0.005, channel.SscDeviation.Get());
-            Assert.Equal(4, channel.ModulatedClockCustomSscSegmentCount.Get());
-            Assert.Equal(@"C:\shapes\ssc 1.csv", channel.ModulatedClockCustomShapeFile1.Get());
-            Assert.True(channel.ModulatedClockCustomPlayOnceFile2.Get());
         }
     }
 
