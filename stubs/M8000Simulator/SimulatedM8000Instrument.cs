@@ -204,7 +204,6 @@ namespace M8000Simulator
                     case ":SYST:CHAN:CAT?": return Catalog(identifier, m => Quote(string.Join(",", m.Channels)));
                     case ":SYST:MOD:DET?": return Catalog(identifier, Details);
                     case "*ESE": m_EventStatusEnable = (int)double.Parse(arguments, CultureInfo.InvariantCulture); return null;
-                    case "*ESE?": return m_EventStatusEnable.ToString();
                     case "*ESR?":
                         int register = m_EventStatusRegister;
                         m_EventStatusRegister = 0;
