@@ -435,8 +435,8 @@ namespace TelbeRen.DormeDor.Instruments
         {
             if (!Connected)
                 return "";
-            // The abort flag is static and its lock shared, so Abort on any channel also ends a
-            // capture running on another.
+            // The lock is shared by all channels; the abort flag is per channel, so Abort ends
+            // only this channel's capture.
             lock (m_AbortLock)
             {
                 m_Abort = false;
