@@ -34,8 +34,7 @@ namespace Examples
                 if (drawingObject is VFDrawingInstrument instrument)
                 {
                     string name = (instrument as IDescribable)?.Description ?? instrument.GetType().Name;
-                    Console.WriteLine("instrument " + name + " at " + Format(instrument.Location) + " size "
-                        + Format(new PointF(instrument.Size.Width, instrument.Size.Height)));
+                    Console.WriteLine("instrument " + name + " at " + Format(instrument.Location));
                 }
                 else if (drawingObject is VFConnection cable)
                 {

@@ -51,14 +51,9 @@ namespace TelbeRen.DormeDor.Base.Drawing
         public PointF Location { get; private set; }
 
         /// <summary>
-        /// Drawing units per unit of the whole drawing.
+        /// Units of the whole drawing per unit of the drawing's own.
         /// </summary>
         public float ScaleFactor { get; private set; } = 1;
-
-        public SizeF Size
-        {
-            get { return new SizeF(DrawingSize.Width * ScaleFactor, DrawingSize.Height * ScaleFactor); }
-        }
 
         /// <summary>
         /// The connection points in the order of the file.
