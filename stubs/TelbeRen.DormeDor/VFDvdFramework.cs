@@ -9,11 +9,10 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Keysight.DigitalTestApps.Framework.Remote;
-using TelbeRen.DormeDor.Logging;
 
 namespace TelbeRen.DormeDor.Base
 {
-    public abstract partial class VFDvdFramework : IVFComponentClass
+    public abstract partial class VFDvdFramework : VFComponentClass
     {
         protected VFParameter<string> m_model = new VFParameter<string>();
         protected VFParameter<string> m_company = new VFParameter<string>();
@@ -21,11 +20,9 @@ namespace TelbeRen.DormeDor.Base
         private StreamWriter m_writer;
 
         protected VFDvdFramework(string name)
+            : base(name)
         {
-            Name = name;
         }
-
-        public string Name { get; }
 
         public string Model
         {
@@ -74,7 +71,7 @@ namespace TelbeRen.DormeDor.Base
             string identity = reader.ReadLine();
             if (identity == null || !identity.Contains(ApplicationNameExpectedRemoteResponse))
             {
-                VFLogger.Instance.Warning(Name + ": the app at " + RemoteAddress + " answers \"" + identity + "\", not \"" + ApplicationNameExpectedRemoteResponse + "\"");
+                Log.Warning(Name + ": the app at " + RemoteAddress + " answers \"" + identity + "\", not \"" + ApplicationNameExpectedRemoteResponse + "\"");
                 Disconnect();
                 return false;
             }
