@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using TelbeRen.DormeDor.Base;
@@ -247,12 +246,14 @@ public class SigTestTests : IDisposable
     }
 
     /// <summary>
-    /// Opens the folder tree down to path, selects it and presses OK.
+    /// Opens the folder tree down to path, selects it and presses OK. Mono's tree nodes give their folder
+    /// only as RealPath (public, on Mono's own node class); Mono's own path selection finds nothing below
+    /// the My Computer root.
     /// </summary>
     static void ChooseFolder(Form dialog, string path)
     {
         var tree = dialog.Controls.OfType<TreeView>().First();
-        Func<TreeNode, string> realPath = n => (string)n.GetType().GetProperty("RealPath", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(n);
+        Func<TreeNode, string> realPath = n => (string)n.GetType().GetProperty("RealPath").GetValue(n);
         TreeNode node = tree.Nodes[0];
         while (realPath(node) != path)
         {
