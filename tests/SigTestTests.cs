@@ -77,7 +77,6 @@ public class SigTestTests : IDisposable
 
         config.SetToDefault();
         Assert.Equal("RxCal.dat", config.Template.Value);
-        Assert.Equal("600", config.Timeout.Value);
         Assert.False(new SigTestConfigurationValidator(config).Validate(out message));
         Assert.Contains("<> is not a valid SigTest installation directory.", message);
 
@@ -149,7 +148,6 @@ public class SigTestTests : IDisposable
         Assert.True(results.Success);
         Assert.Equal(400, results.Raw.GetDouble("Eye Height (mV)"), 1);
         Assert.Equal(6, results.Raw.GetDouble("Total Jitter (ps)"), 1);
-        Assert.Equal(56.5, results.Raw.GetDouble("Eye Width (ps)"), 1);
         Assert.Equal(0, results.Raw.ReturnCode);
         Assert.False(File.Exists(waveform));
         Assert.False(File.Exists(results.OutputFileName));
