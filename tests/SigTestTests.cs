@@ -190,6 +190,7 @@ public class SigTestTests : IDisposable
 
         Assert.InRange(watch.Elapsed.TotalSeconds, 1, 20);
         string workspace = processor.GetWorkspaceDirectory(0);
+        // Mono names every managed process mono-sgen, so the tool is found by its workspace in its command line.
         Func<bool> running = () => Directory.GetDirectories("/proc").Any(p =>
         {
             try { return File.ReadAllText(Path.Combine(p, "cmdline")).Contains(workspace); } catch (Exception) { return false; }
