@@ -90,6 +90,10 @@ public class M8000AnalyzerTests
 
             bench.Instrument.Busy = true;
             Assert.Throws<TimeoutException>(() => channel.SynchronizeOnce());
+            // The late end of that synchronization is not taken for the completion of the next wait.
+            bench.Instrument.Busy = false;
+            bench.Instrument.Busy = true;
+            Assert.Throws<TimeoutException>(() => bench.M8000.WaitForOperationComplete(TimeSpan.FromMilliseconds(200)));
         }
     }
 
@@ -192,7 +196,8 @@ public class M8000AnalyzerTests
     {
         using (var bench = new M8000Bench(Configuration + ";M2=M8041A:ClkGen,DataIn1"))
         {
-            var analyzer = bench.Channel<M8041ADataInChannel>("M1.DataIn1");
+            var analyzer = (IM8000InputEqualization)bench.Channel<VFAgM8000Channel>("M1.DataIn1");
+            var cdr = (IM8000CdrCustomizable)analyzer;
             bench.Instrument.SetValue(":INP:EQU:PRES:LEV", "M1.DataIn1", "EQN2");
             bench.Instrument.Refuse(":INP:EQU:PRES:LEV", "M1.DataIn1", "EQN10");
 
@@ -201,16 +206,16 @@ public class M8000AnalyzerTests
             Assert.Equal(new[] { "OFF", "EQN1", "EQN2", "EQN3", "EQN4" }, analyzer.GetAvailableInputEqualizationPresets(16e9));
             analyzer.SetInputEqualization("EQN3", 16e9);
             Assert.Equal("EQN3", bench.Instrument.GetValue(":INP:EQU:PRES:LEV", "M1.DataIn1"));
-            Assert.Equal(new[] { "OFF" }, bench.Channel<M8041ADataInChannel>("M2.DataIn1").GetAvailableInputEqualizationPresets());
+            Assert.Equal(new[] { "OFF" }, ((IM8000InputEqualization)bench.Channel<VFAgM8000Channel>("M2.DataIn1")).GetAvailableInputEqualizationPresets());
 
-            analyzer.SetInputCdrState(true);
-            analyzer.SetInputCdrSecondOrderPeaking(0.5);
+            ((IM8000Cdr)analyzer).SetInputCdrState(true);
+            cdr.SetInputCdrSecondOrderPeaking(0.5);
             Assert.Equal("1", bench.Instrument.GetValue(":INP:CDR:STAT", "M1.DataIn1"));
             Assert.Equal("0.5", bench.Instrument.GetValue(":INP:CDR:SEC:PEAK", "M1.DataIn1"));
-            Assert.Throws<NotSupportedException>(() => analyzer.SetInputCdrSecondOrderLoopSelection(M8000CdrLoopSelectionE.Loop1));
+            Assert.Throws<NotSupportedException>(() => cdr.SetInputCdrSecondOrderLoopSelection(M8000CdrLoopSelectionE.Loop1));
         }
         var offline = new VFAgM8000();
         offline.CreateOfflineModules("M8041A");
-        Assert.Equal(10, ((M8041ADataInChannel)offline.Channels[1]).GetNumberOfInputEqualizationPresets());
+        Assert.Equal(10, ((IM8000InputEqualization)offline.Channels[1]).GetNumberOfInputEqualizationPresets());
     }
 }

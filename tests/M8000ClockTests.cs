@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using TelbeRen.DormeDor.Instruments;
 using Xunit;
 
@@ -12,7 +14,7 @@ public class M8000ClockTests
     {
         using (var bench = new M8000Bench("M1=M8041A:ClkGen"))
         {
-            var clock = bench.Channel<M8000ClkGenChannel>("M1.ClkGen");
+            var clock = (IM8000ClkGenChannel)bench.Channel<VFAgM8000Channel>("M1.ClkGen");
             bench.Instrument.SetValue(":SOUR:FREQ", "M1.ClkGen", "8E9");
             clock.SetSource(M8000ClockSourceE.EXTernal);
             clock.SetDataRate(16e9);
@@ -41,11 +43,28 @@ public class M8000ClockTests
     }
 
     [Fact]
+    public async Task AFrequencyChangeWaitsUntilTheInstrumentRunsAgain()
+    {
+        using (var bench = new M8000Bench("M1=M8041A:ClkGen"))
+        {
+            var clock = (IM8000ClkGenChannel)bench.Channel<VFAgM8000Channel>("M1.ClkGen");
+            bench.Instrument.SetValue(":SOUR:FREQ", "M1.ClkGen", "8E9");
+            bench.Instrument.Running = false;
+            Task change = Task.Run(() => clock.SetFrequency(6e9));
+            Thread.Sleep(300);
+            Assert.False(change.IsCompleted);
+            bench.Instrument.Running = true;
+            await change;
+            Assert.Contains(":STAT:INST:RUN?", bench.Instrument.Lines);
+        }
+    }
+
+    [Fact]
     public void ClockGeneratorSetsSsc()
     {
         using (var bench = new M8000Bench("M1=M8041A:ClkGen"))
         {
-            var clock = bench.Channel<M8000ClkGenChannel>("M1.ClkGen");
+            var clock = (IM8000ClkGenChannel)bench.Channel<VFAgM8000Channel>("M1.ClkGen");
             bench.Instrument.SetValue(":SOUR:SSC:STAT", "M1.ClkGen", "0");
             clock.SetSscState(true);
             clock.SetSscState(true);
@@ -79,7 +98,7 @@ public class M8000ClockTests
             bench.Instrument.SetValue(":SOUR:FREQ", "M1.ClkGen", "8E9");
             bench.Instrument.SetValue(":SOUR:DRAT", "M2.ClkGen", "16E9");
             bench.Instrument.SetValue(":SOUR:CLOC:SOUR", "M1.ClkGen", "INTernal");
-            var clock = (M8062AClkGenChannel)bench.M8000.ActiveChannels.Single(c => c.Identifier == "M2.ClkGen");
+            var clock = (IM8000ClkGenChannel)bench.M8000.ActiveChannels.Single(c => c.Identifier == "M2.ClkGen");
 
             clock.SetDataRate(32e9);
             Assert.Equal("32000000000", bench.Instrument.GetValue(":SOUR:DRAT", "M2.ClkGen"));

@@ -179,8 +179,10 @@ public class M8000SystemTests
     public void SequenceBlockNumberIsQueriedAndTheSequenceRestarted()
     {
         var offline = new VFAgM8000();
-        offline.CreateOfflineModules("M8195A");
+        offline.CreateOfflineModules("M8195A", "M8041A");
         Assert.Equal(1, offline.Channels[1].GetCurrentSequenceBlockNumber());
+        Assert.True(offline.Channels[1].CanRestartSequence);
+        Assert.False(offline.Channels.Last().CanRestartSequence);
 
         using (var bench = new M8000Bench("M1=M8195A:DataOut1"))
         {

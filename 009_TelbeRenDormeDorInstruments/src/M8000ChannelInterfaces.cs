@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace TelbeRen.DormeDor.Instruments
 {
     // What the M8000 channels and modules offer the instrument system driver. Only the members
@@ -32,14 +34,78 @@ namespace TelbeRen.DormeDor.Instruments
     public interface IM8000JitterOutChannel { }
     public interface IM8000RSscJitterOutChannel { }
     public interface IM8000SRjOutChannel { }
-    public interface IM8000ClkGenChannel { }
-    public interface IM8000Cdr { }
-    public interface IM8000CdrCustomizable { }
-    public interface IM8000InputEqualization { }
-    public interface IM8000Comparator { }
-    public interface IM8000ComparatorSensitivity { }
-    public interface IM8000ComparatorSquelchThreshold { }
-    public interface IM8000ComparatorTerminated { }
+
+    public interface IM8000ClkGenChannel
+    {
+        M8000ClockSourceE GetSource();
+        void SetSource(M8000ClockSourceE source);
+        double GetDataRate();
+        double GetDataRateMin();
+        double GetDataRateMax();
+        void SetDataRate(double dataRate);
+        double GetFrequency();
+        double GetFrequencyMin();
+        double GetFrequencyMax();
+        void SetFrequency(double frequency);
+        void SetRefClockFrequency(RefClkFrequencyE frequency);
+        void SetClkMultRefClockFrequency(double frequency);
+        void SetClkMultFrequencyDivider(double divider);
+        void SetClkMultFrequencyMultiplier(int multiplier);
+        void SetClkMultLoopBandwidth(M8000ClkMultLoopBandwidthE loopBandwidth);
+        void DetectClkMultFrequency();
+        bool GetSscState();
+        void SetSscState(bool enable);
+        void SetSscDeviation(double deviationPercent);
+        void SetSscUpDownDeviation(double upDeviationPercent, double downDeviationPercent);
+        void SetSscFrequency(double frequency);
+        M8000SscTypeE GetSscType();
+        void SetSscType(M8000SscTypeE sscType);
+        M8000SscProfileE GetSscProfile();
+        void SetSscProfile(M8000SscProfileE sscProfile);
+        string GetSscArbitraryShape();
+        void SetSscArbitraryShape(string sscShapeFilePath);
+    }
+
+    public interface IM8000Cdr
+    {
+        void SetInputCdrState(bool enable);
+    }
+
+    public interface IM8000CdrCustomizable
+    {
+        ICdrCustomizableScpiChannel CdrCustomizableScpiChannel { get; }
+        bool CanSetInputCdrSecondOrderPeaking { get; }
+        void SetInputCdrSecondOrderPeaking(double peaking);
+        void SetInputCdrSecondOrderLoopSelection(M8000CdrLoopSelectionE loopSelection);
+    }
+
+    public interface IM8000InputEqualization
+    {
+        void SetInputEqualization(string preset, double dataRate);
+        int GetNumberOfInputEqualizationPresets();
+        List<string> GetAvailableInputEqualizationPresets(double dataRate);
+        List<string> GetAvailableInputEqualizationPresets();
+    }
+
+    public interface IM8000Comparator
+    {
+        IComparatorScpiChannel ComparatorChannel { get; }
+    }
+
+    public interface IM8000ComparatorSensitivity
+    {
+        IComparatorSensitivityScpiChannel ComparatorSensitivityChannel { get; }
+    }
+
+    public interface IM8000ComparatorSquelchThreshold
+    {
+        IComparatorSquelchThresholdScpiChannel ComparatorSquelchThresholdChannel { get; }
+    }
+
+    public interface IM8000ComparatorTerminated
+    {
+        IComparatorTerminatedScpiChannel ComparatorTerminatedChannel { get; }
+    }
 
     public static class IM8000SignalStateExtensionMethods
     {

@@ -37,7 +37,10 @@ namespace TelbeRen.DormeDor.Instruments
         /// <summary>
         /// Whether a sequence bound to this module restarts on a plain restart command.
         /// </summary>
-        public bool BoundSequenceCanBeRestarted { get; } = true;
+        public virtual bool BoundSequenceCanBeRestarted
+        {
+            get { return true; }
+        }
 
         /// <summary>
         /// The record that the instrument answers about the module (identifier, product number,

@@ -19,6 +19,14 @@ namespace TelbeRen.DormeDor.Instruments
         {
         }
 
+        /// <summary>
+        /// The M8041A (legacy) sequencer must be loaded again before a restart changes its state.
+        /// </summary>
+        public override bool BoundSequenceCanBeRestarted
+        {
+            get { return false; }
+        }
+
         internal override IEnumerable<VFAgM8000Channel> CreateChannels(IEnumerable<string> channelIdentifiers)
         {
             var channels = new List<VFAgM8000Channel>();

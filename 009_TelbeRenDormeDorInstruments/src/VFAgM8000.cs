@@ -169,6 +169,7 @@ namespace TelbeRen.DormeDor.Instruments
         public IInstrumentParameter<int> StatusByte => new ScpiParameterWithRange<int>(this, "*STB");
         public Action OperationCompleteCommand => () => Write("*OPC");
         public Func<bool> OperationComplete => ScpiQueryWithIdentifier.GetInstance(this, null, "*OPC", true);
+        public Func<bool> IsRunning => ScpiQueryWithIdentifier.GetInstance(this, null, ":STAT:INST:RUN", true);
 
         /// <summary>
         /// Waits until the instrument has completed all pending operations: "*OPC" sets bit 0 of the
@@ -178,22 +179,32 @@ namespace TelbeRen.DormeDor.Instruments
         {
             if (!Connected)
                 return;
+            // Reading the event register clears it, so a completion left from an earlier operation
+            // is not taken for this one.
+            EventStatusRegister.Get();
             OperationCompleteCommand();
-            DateTime timeToGiveUp = DateTime.Now + timeout;
-            while ((EventStatusRegister.Get() & 0x1) == 0)
-            {
-                if (DateTime.Now > timeToGiveUp)
-                    throw new TimeoutException("The instrument did not complete its operations within " + timeout);
-                Thread.Sleep(10);
-            }
+            WaitUntil(() => (EventStatusRegister.Get() & 0x1) != 0, timeout, "complete its operations");
         }
 
         /// <summary>
-        /// Waits until the instrument runs again after a change of its clock.
+        /// Waits until the instrument has completed the change of its clock and reports running
+        /// again.
         /// </summary>
         public void WaitForRunning()
         {
             WaitForOperationComplete(RunningTimeout);
+            WaitUntil(IsRunning, RunningTimeout, "run again");
+        }
+
+        private void WaitUntil(Func<bool> condition, TimeSpan timeout, string what)
+        {
+            DateTime timeToGiveUp = DateTime.Now + timeout;
+            while (!condition())
+            {
+                if (DateTime.Now > timeToGiveUp)
+                    throw new TimeoutException("The instrument did not " + what + " within " + timeout);
+                Thread.Sleep(10);
+            }
         }
 
         #endregion

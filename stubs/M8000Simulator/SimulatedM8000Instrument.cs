@@ -2,7 +2,8 @@
 // socket, reached through the VISA stand-in at VisaResource. It answers the identity and the
 // module and channel catalogue for the configuration it is given, keeps the value of each setting
 // per header and identifier and answers its query with it (mnemonics in short form), models the
-// IEEE 488.2 status registers, and holds measured values that only a test's own call sets.
+// IEEE 488.2 status registers and the run state, and holds measured values that only a test's own
+// call sets.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -32,7 +33,7 @@ namespace M8000Simulator
         private readonly List<string> m_Lines = new List<string>();
         private readonly TcpListener m_Listener;
         private int m_EventStatusRegister, m_EventStatusEnable;
-        private bool m_Busy, m_OperationCompleteArmed;
+        private bool m_Busy, m_OperationCompleteArmed, m_Running = true;
 
         /// <param name="configuration">modules separated by ';', each as
         /// "&lt;identifier&gt;=&lt;product number&gt;[,&lt;option&gt;...]:&lt;channel&gt;[,&lt;channel&gt;...]", e.g.
@@ -84,6 +85,15 @@ namespace M8000Simulator
                     CompleteOperations();
                 }
             }
+        }
+
+        /// <summary>
+        /// The run state that ":STAT:INST:RUN?" answers, for the system and each of its channels.
+        /// </summary>
+        public bool Running
+        {
+            get { lock (m_Lock) return m_Running; }
+            set { lock (m_Lock) m_Running = value; }
         }
 
         /// <summary>
@@ -214,6 +224,7 @@ namespace M8000Simulator
                         CompleteOperations();
                         return null;
                     case "*OPC?": return m_Busy ? "0" : "1";
+                    case ":STAT:INST:RUN?": return m_Running ? "1" : "0";
                 }
                 string key = Key(header.TrimEnd('?'), identifier);
                 if (header.EndsWith("?"))
