@@ -4,6 +4,7 @@ using TelbeRen.DormeDor.Base;
 using TelbeRen.DormeDor.Base.UserInteraction;
 using TelbeRen.DormeDor.Logging;
 using TelbeRen.DormeDor.UserInterface;
+using TelbeRen.WpfUtilities.Constants;
 using TelbeRen.WpfUtilities.Services;
 using Prism.Events;
 using Prism.Ioc;
@@ -112,6 +113,10 @@ namespace TelbeRen.FrameGeneratorWpfBase
 			containerRegistry.RegisterSingleton<IProgressBar, ViewModels.ProgressBarViewModel>();
 			containerRegistry.RegisterSingleton<ILoggerProgressBar, WpfUtilities.VFLoggerProgressBar>();
 			containerRegistry.RegisterSingleton<ViewModels.ProgressBarViewModel>();
+
+			// The debug tool is this base's own screen; the connection and standard screens come
+			// from the derived registrations.
+			containerRegistry.RegisterForNavigation<DebugToolMainView>(Constants.DebugToolMainView);
 
 			// Derived registrations run after the shared ones and can override them.
 			RegisterStandardRelatedRequiredTypes(containerRegistry);

@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+namespace TelbeRen.FrameGeneratorWpfBase.Views
+{
+    /// <summary>
+    /// Log panel showing the entries of LogViewModel, with its show-log-file and clear commands.
+    /// </summary>
+    public partial class LogView : UserControl
+    {
+        public LogView()
+        {
+            ((IComponentConnector)this).InitializeComponent();
+        }
+    }
+}
