@@ -169,7 +169,6 @@ namespace TelbeRen.DormeDor.Instruments
         public IInstrumentParameter<int> StatusByte => new ScpiParameterWithRange<int>(this, "*STB");
         public Action OperationCompleteCommand => () => Write("*OPC");
         public Func<bool> OperationComplete => ScpiQueryWithIdentifier.GetInstance(this, null, "*OPC", true);
-        public Func<bool> IsRunning => ScpiQueryWithIdentifier.GetInstance(this, null, ":STAT:INST:RUN", true);
 
         /// <summary>
         /// Waits until the instrument has completed all pending operations: "*OPC" sets bit 0 of the
@@ -193,7 +192,7 @@ namespace TelbeRen.DormeDor.Instruments
         public void WaitForRunning()
         {
             WaitForOperationComplete(RunningTimeout);
-            WaitUntil(IsRunning, RunningTimeout, "run again");
+            WaitUntil(ScpiQueryWithIdentifier.GetInstance(this, null, ":STAT:INST:RUN", true), RunningTimeout, "run again");
         }
 
         private void WaitUntil(Func<bool> condition, TimeSpan timeout, string what)
