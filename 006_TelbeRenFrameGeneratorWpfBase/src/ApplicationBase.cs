@@ -18,6 +18,7 @@ using System.IO;
 using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
+using Unity;
 
 namespace TelbeRen.FrameGeneratorWpfBase
 {
@@ -106,11 +107,12 @@ namespace TelbeRen.FrameGeneratorWpfBase
 		{
 			base.RegisterRequiredTypes(containerRegistry);
 
-			// MessageBoxesViewModel is registered both for the interface and as itself, so both
-			// lookups share the one singleton. ProgressBarViewModel is handled the same way.
-			containerRegistry.RegisterSingleton<General.MessageBox.IMessageStripAggregator, ViewModels.MessageBoxesViewModel>();
+			// MessageBoxesViewModel is registered as itself and the interface resolves through that
+			// registration, so both lookups share the one singleton. ProgressBarViewModel is handled
+			// the same way.
+			containerRegistry.GetContainer().RegisterFactory<General.MessageBox.IMessageStripAggregator>(c => c.Resolve(typeof(ViewModels.MessageBoxesViewModel)));
 			containerRegistry.RegisterSingleton<ViewModels.MessageBoxesViewModel>();
-			containerRegistry.RegisterSingleton<IProgressBar, ViewModels.ProgressBarViewModel>();
+			containerRegistry.GetContainer().RegisterFactory<IProgressBar>(c => c.Resolve(typeof(ViewModels.ProgressBarViewModel)));
 			containerRegistry.RegisterSingleton<ILoggerProgressBar, WpfUtilities.VFLoggerProgressBar>();
 			containerRegistry.RegisterSingleton<ViewModels.ProgressBarViewModel>();
 
