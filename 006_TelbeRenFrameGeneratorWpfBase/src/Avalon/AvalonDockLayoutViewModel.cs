@@ -80,8 +80,8 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
                 {
                     // The parent interface raises no change notification, so WPF's
                     // RequerySuggested drives the re-check of IsBusy.
-                    mSaveWorkspaceLayoutToStringCommand = new DelegateCommand(SaveWorkspaceLayout_Executed)
-                        .ObservesCanExecute(() => !mParent.IsBusy);
+                    mSaveWorkspaceLayoutToStringCommand = new DelegateCommand(SaveWorkspaceLayout_Executed,
+                        () => !mParent.IsBusy);
 
                     CommandManager.RequerySuggested += (s, e) => mSaveWorkspaceLayoutToStringCommand.RaiseCanExecuteChanged();
                 }
@@ -97,8 +97,8 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
                 if (mLoadWorkspaceLayoutFromStringCommand == null)
                 {
                     // Also disabled until a layout has been captured into current_layout.
-                    mLoadWorkspaceLayoutFromStringCommand = new DelegateCommand(LoadWorkspaceLayout_Executed)
-                        .ObservesCanExecute(() => !mParent.IsBusy && !String.IsNullOrEmpty(current_layout));
+                    mLoadWorkspaceLayoutFromStringCommand = new DelegateCommand(LoadWorkspaceLayout_Executed,
+                        () => !mParent.IsBusy && !String.IsNullOrEmpty(current_layout));
 
                     CommandManager.RequerySuggested += (s, e) => mLoadWorkspaceLayoutFromStringCommand.RaiseCanExecuteChanged();
                 }
@@ -258,11 +258,12 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
         {
             try
             {
-                // The publish is marshalled to the UI thread, where subscribers can touch WPF
-                // objects.
+                // The result is read here, so a failed read reaches the catch below; the publish is
+                // marshalled to the UI thread, where subscribers can touch WPF objects.
+                string xmlLayout = ant.Result;
                 Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    LoadLayoutEvent.Instance.Publish(ant.Result);
+                    LoadLayoutEvent.Instance.Publish(xmlLayout);
                 }));
             }
             catch (AggregateException ex)
