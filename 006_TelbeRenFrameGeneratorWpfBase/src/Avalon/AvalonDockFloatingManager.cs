@@ -39,6 +39,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
                 EventHandler eventHandler = StoredDM[dockingManager];
                 dockingManager.LayoutChanged -= eventHandler;
                 dockingManager.LayoutUpdated -= eventHandler;
+                dockingManager.IsEnabledChanged -= DockingManager_IsEnabledChanged;
                 StoredDM.Remove(dockingManager);
             }
         }
