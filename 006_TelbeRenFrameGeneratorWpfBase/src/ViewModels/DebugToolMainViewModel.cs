@@ -251,10 +251,9 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
             }
 
             PropertySectionList = new ObservableCollection<IDebugToolViewModel>(propertiesList);
-            // Starts with enabled groups visible; disabled groups at start are in neither list
-            // until their IsEnabled changes.
+            // Starts with enabled groups visible and disabled groups hidden.
             VisiblePropertiesList = new ObservableCollection<IDebugToolViewModel>(propertiesList.Where(x => x.IsEnabled));
-            HiddenPropertiesList = new ObservableCollection<IDebugToolViewModel>();
+            HiddenPropertiesList = new ObservableCollection<IDebugToolViewModel>(propertiesList.Where(x => !x.IsEnabled));
         }
 
         /// <summary>
@@ -328,6 +327,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
                     SetAccessRightsForAllTabs(VFAccessRights.Editable);
                 }
             });
+            RaiseCanExecuteChanged();
 
             await m_Task;
 
@@ -356,12 +356,20 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
 
             m_Task = Task.Factory.StartNew(() =>
             {
-                foreach (var item in _propertiesList)
+                try
                 {
-                    Logger.Progress($"Resetting {item.Name}", 1, item.Name);
-                    item.Reset();
+                    foreach (var item in _propertiesList)
+                    {
+                        Logger.Progress($"Resetting {item.Name}", 1, item.Name);
+                        item.Reset();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Log.Critical("Cannot reset the settings.", ex);
                 }
             });
+            RaiseCanExecuteChanged();
 
             await m_Task;
 
@@ -395,11 +403,12 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
                         }
                         Log.Progress($"Settings file: {OpenFileDialog.SafeFileName} loaded successfully");
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        Log.Critical($"Could not load settings file: {OpenFileDialog.SafeFileName}");
+                        Log.Critical($"Could not load settings file: {OpenFileDialog.SafeFileName}", ex);
                     }
                 });
+                RaiseCanExecuteChanged();
 
                 await m_Task;
             }
@@ -435,6 +444,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
                         Log.Critical($"Could not save settings file: {SaveFileDialog.SafeFileName}", ex);
                     }
                 });
+                RaiseCanExecuteChanged();
 
                 await m_Task;
             }
@@ -455,14 +465,15 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
 
             m_CancellationTokenSource.Cancel();
 
-            // Any exception from abort subscribers is swallowed so the Stop event below is still
-            // published.
+            // Any exception from abort subscribers is logged and not rethrown, so the Stop event
+            // below is still published.
             try
             {
                 EventAggregrator.GetEvent<AbortRequestedEvent>().Publish();
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Critical("Abort request failed.", ex);
             }
 
             PublishApplicationEvent<AbortEvent, Stop>();
@@ -505,11 +516,12 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
             RaiseCanExecuteChanged();
 
             // Uses null-conditional because Reset, Load or Save may finish before any Apply has
-            // created a cancellation source; an old cancelled source from an earlier aborted apply
-            // would also still report here.
+            // created a cancellation source; a cancelled source is dropped once reported, so a
+            // later task does not report an earlier aborted apply.
             if (m_CancellationTokenSource?.IsCancellationRequested == true)
             {
                 Logger.Warning("Aborted by user!");
+                m_CancellationTokenSource = null;
             }
 
             Logger.CompleteProgress();
