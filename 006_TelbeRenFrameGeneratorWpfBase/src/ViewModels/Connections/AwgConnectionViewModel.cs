@@ -142,10 +142,12 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels.Connections
 				VFLogger.Instance.Internal(e.Message);
 				// If the failure comes after a successful connect, such as in the custom settings
 				// or the save, the instruments are disconnected again.
-				if (succeeded)
-					_ConnectionManager.Disconnect();
-				// Cleared so the finally block does not publish completion after a failure.
+				bool connected = succeeded;
+				// Cleared first, so the finally block does not publish completion after a failure,
+				// even when the disconnect throws as well.
 				succeeded = false;
+				if (connected)
+					_ConnectionManager.Disconnect();
 			}
 			finally
 			{
