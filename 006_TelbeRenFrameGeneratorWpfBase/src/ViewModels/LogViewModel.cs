@@ -55,7 +55,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
             // collection is only changed where its bindings live.
             uiContext.Send(x => DisplayedLogs.Add(e.LogEntry), null);
             // Selecting the newest entry lets the view follow the log as it grows.
-            SelectedLog = DisplayedLogs.Last();
+            SelectedLog = e.LogEntry;
         }
 
         #endregion Events
