@@ -73,9 +73,9 @@ public class ConnectionDiagramTests
         Assert.Equal(new[] { new PointF(378f, 345.1f), new PointF(227.5f, 345.1f) },
             setup.DrawingObjects.OfType<AE6962A>().Select(a => a.Location));
         VFConnection[] cables = setup.DrawingObjects.OfType<VFConnection>().ToArray();
-        Assert.Equal(new[] { "DataCh1-Out", "Out", "Out" }, cables.Select(c => c.From.Name));
-        // Adapter 2 Out (325 + 70, 513) to link partner Tx+ (26 + 170, 630 + 20), bending 20 left of adapter 2 In.
-        AssertPoints(cables[1].Points, 276.5f, 359.1f, 220.5f, 409.5f, 137.2f, 455);
+        Assert.Equal(new[] { "DataCh1-Out", "In", "Out" }, cables.Select(c => c.From.Name));
+        // Adapter 2 In (325 + 10, 513) to link partner Tx+ (26 + 170, 630 + 20), bending 20 left of adapter 2 In.
+        AssertPoints(cables[1].Points, 234.5f, 359.1f, 220.5f, 409.5f, 137.2f, 455);
     }
 
     [Fact]

@@ -85,7 +85,7 @@ namespace APhyConnectionDiagrams.Groups
             PulseToJig1.Smooth = true;
             PulseToJig1.LineWidth = 4;
 
-            VFConnection JigToLinkPartner = m_DrawingObjects.AddConnection(adapter2.Out.Positive, linkPartner.Tx.Positive);
+            VFConnection JigToLinkPartner = m_DrawingObjects.AddConnection(adapter2.In.Positive, linkPartner.Tx.Positive);
             PointF f2 = adapter2.In.Positive.FinalLocation;
             // Offsetting 20 to the left of the adapter input keeps this cable clear of the adapter
             // body.
