@@ -98,6 +98,24 @@ public class ExcelViewerTests
     }
 
     [Fact]
+    public void CreateViewWithoutTheTemplateGivesNoView()
+    {
+        var factory = (VFGraphTableViewerFactory)new VFInstanceCreator().CreateInstance();
+        string template = Path.Combine(VFDirectories.ResultsExcel, "ExcelGraphTableViewerTemplate.xlt");
+        File.Move(template, template + ".away");
+        try
+        {
+            var viewer = (VFGraphTableViewer)factory.CreateViewer();
+            Assert.Null(viewer.CreateView());
+        }
+        finally
+        {
+            File.Move(template + ".away", template);
+            factory.Close();
+        }
+    }
+
+    [Fact]
     public void SaveToWritesTheFormatOfTheExtensionAndFailsOnceTheWorkbookIsClosed()
     {
         var factory = (VFGraphTableViewerFactory)new VFInstanceCreator().CreateInstance();

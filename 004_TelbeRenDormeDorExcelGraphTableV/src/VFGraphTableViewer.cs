@@ -295,10 +295,10 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
             }
 
             // The template is reloaded when the constructor failed or a previous cleanup released
-            // the workbook.
-            if (m_oWorkbook == null)
+            // the workbook; if it still cannot be loaded there is no view.
+            if (m_oWorkbook == null && !LoadTemplateWorkbook())
             {
-                LoadTemplateWorkbook();
+                return null;
             }
 
             if (m_oSheets == null)
@@ -432,7 +432,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 // clears that mark, so repeated Close calls do little.
                 if (WorkbookAlive)
                 {
-                    Trace.WriteLine("Closing viewer {0}", ((_Excel._Application)this.Factory.ExcelApplication).Caption);
+                    Trace.WriteLine(string.Format("Closing viewer {0}", ((_Excel._Application)this.Factory.ExcelApplication).Caption));
 
                     if (m_bVisible)
                     {
@@ -528,7 +528,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
             try
             {
                 // Alerts are off during SaveAs so an overwrite prompt does not block automation;
-                // they are turned back on only when SaveAs succeeds.
+                // they are turned back on afterwards, also when SaveAs fails.
                 this.Factory.ExcelApplication.DisplayAlerts = false;
 
                 _Excel.XlFileFormat extraFormat = this.Factory.ExcelApplication.DefaultSaveFormat;
@@ -564,6 +564,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 string msg = string.Format("Excel Error, please check Excel activation status and if you have agreed to the Excel EULA! Error: {0} Line: {1}", ex.Message, ex.Source);
                 Log.Warning(msg);
                 Log.Internal(ex);
+                try { this.Factory.ExcelApplication.DisplayAlerts = true; } catch { } // Excel may be gone
                 return false;
             }
 

@@ -199,6 +199,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
         {
             if (m_oExcel != null)
             {
+                bool finalize = m_bFinalize;
                 try
                 {
                     // Workbooks are closed only while the current viewer says its workbook is
@@ -224,8 +225,8 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                         }
                     }
 
-                    // Marked as finalizing before cleanup so CleanupExcelAutomation does not start
-                    // a fresh Excel afterwards.
+                    // Marked as finalizing during cleanup so CleanupExcelAutomation does not start
+                    // a fresh Excel afterwards; the mark is put back once Close is done.
                     m_bFinalize = true;
 
                     CleanupExcelAutomation(true);
@@ -235,6 +236,8 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                     // happens if the Excel process has been closed because we are closing...
                     // the exception is: System.Runtime.InteropServices.InvalidComObjectException
                 }
+
+                m_bFinalize = finalize;
             }
 
             return true;
@@ -276,7 +279,9 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 }
             }
             
-            if (m_oWorkbooks != null)
+            // The workbooks are kept along with a kept Excel, whose restart below finds it alive
+            // and does not fetch them again.
+            if (m_oWorkbooks != null && (!keepExcel || removeExcel))
             {
                 // Only COM objects are released: under Mono, Excel's objects are not COM objects.
                 if (Marshal.IsComObject(m_oWorkbooks))
@@ -391,6 +396,8 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                         p.Kill();
                         m_process = null;
                         m_processID = -1;
+                        // It may still be listed below while it exits.
+                        otherExcelRunning.Add(p.Id);
                     }
                     else
                     {
