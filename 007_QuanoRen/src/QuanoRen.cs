@@ -59,11 +59,12 @@ namespace QuanoRen
         {
             // Without a handler the notification is discarded. The test must stay, because
             // invoking a null delegate throws NullReferenceException, and that exception would
-            // propagate back into the caller that raised the event. The field is public and read
-            // twice, so a handler cleared from another thread between the test and the call can
-            // still make it null. Copying it to a local first closes that gap.
-            if(m_LinkPropertyChangedDelegate != null)
-                m_LinkPropertyChangedDelegate(a, b, c, d, e);
+            // propagate back into the caller that raised the event. The field is public, so a
+            // handler cleared from another thread between the test and the call could make it
+            // null. Copying it to a local first closes that gap.
+            var handler = m_LinkPropertyChangedDelegate;
+            if(handler != null)
+                handler(a, b, c, d, e);
         }
 
         /// <summary>
@@ -78,8 +79,9 @@ namespace QuanoRen
             // Same rule as the other event methods: forward only when a handler is assigned,
             // otherwise drop the event silently. The integer value is forwarded as received;
             // nothing here checks it against the property kind.
-            if (m_PropertyChangedDelegate != null)
-                m_PropertyChangedDelegate(a, b, c);
+            var handler = m_PropertyChangedDelegate;
+            if (handler != null)
+                handler(a, b, c);
         }
 
         /// <summary>
@@ -97,8 +99,9 @@ namespace QuanoRen
             // The error array is passed by reference so that a handler which replaces or modifies
             // it has that change seen by the caller that raised the event. When no handler is set,
             // the array is left untouched.
-            if (m_StatusChangedDelegate != null)
-                m_StatusChangedDelegate(a, b, c, d, ref e);
+            var handler = m_StatusChangedDelegate;
+            if (handler != null)
+                handler(a, b, c, d, ref e);
         }
 
         /// <summary>
@@ -115,8 +118,9 @@ namespace QuanoRen
         {
             // The pattern index and item arguments are forwarded unchanged, so range checking of
             // the item and value is left to the handler.
-            if (m_TriggerPatternChangedDelegate != null)
-                m_TriggerPatternChangedDelegate(a, b, c, d, e);
+            var handler = m_TriggerPatternChangedDelegate;
+            if (handler != null)
+                handler(a, b, c, d, e);
         }
 
         /// <summary>
@@ -130,10 +134,11 @@ namespace QuanoRen
         public void TriggerActionChanged(int a, EDIGRFAnalyzerDirection b, 
             EDIGRFTriggerInput c, int d)
         {
-            // A missing handler means the trigger action change is ignored; the same read-twice
-            // caveat as the other event methods applies.
-            if (m_TriggerActionChangedDelegate != null)
-                m_TriggerActionChangedDelegate(a, b, c, d);
+            // A missing handler means the trigger action change is ignored; the handler is read
+            // once, as in the other event methods.
+            var handler = m_TriggerActionChangedDelegate;
+            if (handler != null)
+                handler(a, b, c, d);
         }
 
         /// <summary>
