@@ -45,6 +45,7 @@ public class TableDataTests
         Assert.True(table.SetParameter("Rate", "8 Gb/s"));
         Assert.Equal("8 Gb/s", table.ParameterHashTable["Rate"]);
         Assert.False(table.SetParameter("Width", "4"));
+        table.ActiveGraphIndex = 0; // set before any graph is added
         Assert.True(table.AddGraph(new VFGraphData("Eye")));
         Assert.Same(table, table.Graph.TableData);
         Assert.True(table.AddColumnsBunch(new VFColumnsBunchData("Levels")));

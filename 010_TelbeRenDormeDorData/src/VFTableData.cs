@@ -124,12 +124,12 @@ namespace TelbeRen.DormeDor.Data
 			get { return m_ActiveGraphIndex; }
 			set {
 				// The index is clamped to the range of graphs at the time it is set. With no
-				// graphs, any value of 0 or more becomes -1. The stored index is not adjusted when
+				// graphs, any value of 0 or more becomes 0. The stored index is not adjusted when
 				// GraphList changes later.
 				if (value < 0) {
 					m_ActiveGraphIndex = 0;
 				} else if (value >= GraphList.Count) {
-					m_ActiveGraphIndex = GraphList.Count - 1;
+					m_ActiveGraphIndex = Math.Max(GraphList.Count - 1, 0);
 				} else {
 					m_ActiveGraphIndex = value;
 				}
@@ -1243,17 +1243,16 @@ namespace TelbeRen.DormeDor.Data
 		}
 
 		/// <summary>
-		/// Copies the image lists by reference, so source and target share the same ImageFilePaths
-		/// and ImageBuffers lists afterwards and an image added to one appears in the other.
-		/// ImageHeight is a value and is copied. A target that is not a VFTableData throws only
-		/// after base.CopyTo has already run on it.
+		/// Copies the image lists into new lists, so an image added to the source or the target
+		/// afterwards does not appear in the other. ImageHeight is a value and is copied. A target
+		/// that is not a VFTableData throws only after base.CopyTo has already run on it.
 		/// </summary>
 		public override void CopyTo(VFObject obj)
 		{
 			base.CopyTo(obj);
 			if (obj is VFTableData target) {
-				target.ImageFilePaths = ImageFilePaths;
-				target.ImageBuffers = ImageBuffers;
+				target.ImageFilePaths = new List<string>(ImageFilePaths);
+				target.ImageBuffers = new List<byte[]>(ImageBuffers);
 				target.ImageHeight = ImageHeight;
 			} else {
 				throw new Exception("Object handed into VFTableData.CopyTo() is no instance of VFTableData");
