@@ -71,8 +71,8 @@ namespace Tests
         [Fact]
         public void DigitizesBinCsvAndPtrnFiles()
         {
-            // Bits come from the first transition on; the last two transitions give none.
-            string expected = Pattern.Substring(1, 18);
+            // Bits come from the first transition on; the bit after the last transition gives none.
+            string expected = Pattern.Substring(1, 19);
             Assert.Equal(expected, Digitize(WriteBin("wave.bin", Waveform(Pattern))));
             Assert.Equal(expected, Digitize(WriteCsv("wave.csv", Waveform(Pattern))));
 
@@ -82,6 +82,9 @@ namespace Tests
             bytes.AddRange(new byte[] { 0xA5, 0x0F, 0xFF });
             File.WriteAllBytes(ptrn, bytes.ToArray());
             Assert.Equal("1010010100001111", Digitize(ptrn));
+
+            // Two transitions a bit apart hold one whole bit.
+            Assert.Equal("1", Digitizer.WaveformToPattern(Waveform("010"), 0.001, 1 / XIncrement, DataRate));
         }
 
         [Fact]

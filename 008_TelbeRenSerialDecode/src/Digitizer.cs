@@ -136,9 +136,9 @@ namespace TelbeRen.SerialDecode {
             corrTrans.Add((int)transitionIndexes[transitionIndexes.Count - 1]);
 
             StringBuilder decoded = new StringBuilder();
-            // Each bit is sampled half a bit after its transition. The last two transitions yield
-            // no bit.
-            for (int i = 0; i < corrTrans.Count - 2; i++) {
+            // Each bit is sampled half a bit after its transition. The last transition yields no
+            // bit.
+            for (int i = 0; i < corrTrans.Count - 1; i++) {
                 int relativePos = (int)corrTrans[i] + shortTransitionsOffset;
                 if (boolean[relativePos]) {
                     decoded.Append("1");
