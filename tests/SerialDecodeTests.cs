@@ -275,6 +275,30 @@ namespace Tests
             Assert.Equal(new[] { 1.5f, -2.5f }, data);
         }
 
+        [Fact]
+        public void BinFileWaveformAfterOneWithTwoBuffersIsRead()
+        {
+            string path = Path.Combine(m_dir, "twobuffers.bin");
+            using (var w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write("AG10".ToCharArray()); w.Write(0); w.Write(2);
+                foreach (int buffers in new[] { 2, 1 })
+                {
+                    w.Write(140); w.Write(1); w.Write(buffers); w.Write(1); w.Write(1);
+                    w.Write(0f); w.Write(0.0); w.Write(XIncrement); w.Write(0.0); w.Write(0); w.Write(0);
+                    w.Write(new string(' ', 72).ToCharArray()); w.Write(0.0); w.Write(0u);
+                    for (int i = 0; i < buffers; i++) { w.Write(12); w.Write((short)1); w.Write((short)4); w.Write(4); w.Write(buffers + 0.5f * i); }
+                }
+            }
+            var reader = new BinFileReader();
+            reader.Open(path);
+            reader.LoadData(out var first, 0);
+            reader.LoadData(out var second, 1);
+            reader.Close();
+            Assert.Equal(new[] { 2f }, first);
+            Assert.Equal(new[] { 1f }, second);
+        }
+
         private string WriteM8000Ptrn(PatternFileM8000Header.SymbolEncoding encoding, params byte[][] body)
         {
             string path = Path.Combine(m_dir, encoding + ".ptrn");

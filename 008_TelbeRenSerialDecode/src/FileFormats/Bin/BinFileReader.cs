@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace TelbeRen.SerialDecode.FileFormats.Bin
 {
     /// <summary>
-    /// Reads the file header, then one waveform header with its buffer per WaveformCount entry.
+    /// Reads the file header, then one waveform header with its buffers per WaveformCount entry.
     /// </summary>
     public class BinFileReader
     {
@@ -71,8 +71,8 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
             int nPoints = m_waveformHeaders[waveformSelect].nPoint;
             double xIncrement = m_waveformHeaders[waveformSelect].xIncrement;
             int nOfBuffers = m_waveformHeaders[waveformSelect].nBuffers;
-            // Only the first buffer is read, whatever the header says, matching LoadBuffers, which
-            // loads a single buffer.
+            // Only the first buffer is read, whatever the header says; LoadBuffers steps over the
+            // others.
             nOfBuffers = 1;
             data = null;
             for (var i = 0; i < nOfBuffers; i++)

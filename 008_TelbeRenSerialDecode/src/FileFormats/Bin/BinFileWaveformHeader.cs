@@ -134,12 +134,12 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
         }
 
         /// <summary>
-        /// Reads one buffer header and moves past its data so that the next waveform header can be
+        /// Reads each buffer header and moves past its data so that the next waveform header can be
         /// read.
         /// </summary>
         public void LoadBuffers(BinaryReader binaryReader)
         {
-            var numberOfBuffers = 1;
+            var numberOfBuffers = m_nWaveformBuffers;
 
             // load tthe buffer headers
             for (var i = 0; i < numberOfBuffers; i++)
@@ -159,8 +159,8 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
 
                 // mark the position of the waveform data
                 buffer.m_startOfData = binaryReader.BaseStream.Position;
-                // Seeks by the stored byte count, which leaves the stream at the next waveform
-                // header.
+                // Seeks by the stored byte count, which leaves the stream at the next buffer or
+                // waveform header.
                 binaryReader.BaseStream.Seek(buffer.m_bufferSize, SeekOrigin.Current);
 
                 m_waveformBuffers.Add(buffer);
