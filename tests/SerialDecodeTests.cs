@@ -332,6 +332,16 @@ namespace Tests
         }
 
         [Fact]
+        public void M8000PatternFileWithoutDataLineIsRefused()
+        {
+            string path = Path.Combine(m_dir, "nodata.ptrn");
+            File.WriteAllText(path, "Version=M8000 1.0.0\nUse=8,BIT\nPack=0\n");
+            var load = System.Threading.Tasks.Task.Run(() => LoadM8000(path));
+            Assert.Throws<AggregateException>(() => load.Wait(5000));
+            Assert.IsType<FileLoadException>(load.Exception.InnerException);
+        }
+
+        [Fact]
         public void M8000ParamsGiveTheirArraysPerCoding()
         {
             var parameters = new M8000Params { StartOfFrame = true, Mask = true };

@@ -142,10 +142,12 @@ namespace TelbeRen.SerialDecode.FileFormats.Ptrn
 
             string currLine;
             string[] arrKeyValue;
-            // Keys other than Description and Pack are skipped; without a Data line the loop reads
-            // empty lines at end of stream forever.
+            // Keys other than Description and Pack are skipped; a header that ends before its Data
+            // line is refused.
             do
             {
+                if (binaryReader.BaseStream.Position == binaryReader.BaseStream.Length)
+                    throw new FileLoadException("Header error!");
                 currLine = GetLine(binaryReader);
                 headerSize += currLine.Length;
                 arrKeyValue = currLine.Split('=');
