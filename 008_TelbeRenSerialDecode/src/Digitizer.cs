@@ -40,9 +40,17 @@ namespace TelbeRen.SerialDecode {
             if(extension == ".ptrn")
             {
                 var ptrnFile = new PatternFileN4903BReader();
-                ptrnFile.Open(new BinaryReader(File.Open(fileName, FileMode.Open)));
-                ptrnFile.LoadData(out var data, m_waveFormIndex);
-                ptrnFile.Close();
+                var ptrnStream = new BinaryReader(File.OpenRead(fileName));
+                string data;
+                try
+                {
+                    ptrnFile.Open(ptrnStream);
+                    ptrnFile.LoadData(out data, m_waveFormIndex);
+                }
+                finally
+                {
+                    ptrnFile.Close();
+                }
 
                 m_DigitalData.Append(data);
 
@@ -52,17 +60,32 @@ namespace TelbeRen.SerialDecode {
             {
                 CsvFile csvFile = new CsvFile();
                 csvFile.Open(fileName);
-                csvFile.LoadData(out var waveform, 0);
-                csvFile.Close();
+                float[] waveform;
+                try
+                {
+                    csvFile.LoadData(out waveform, 0);
+                }
+                finally
+                {
+                    csvFile.Close();
+                }
                 m_DigitalData.Append(WaveformToPattern(waveform, 0.001, 1.0 / csvFile.Header.XInc, freq));
                 return true;
             }
             else if (extension == ".bin")
             {
-                BinFileReader binFile = new BinFileReader(null);
-                binFile.Open(fileName);
-                double interSampleTime = binFile.LoadData(out var waveForm, m_waveFormIndex);
-                binFile.Close();
+                BinFileReader binFile = new BinFileReader(new BinaryReader(File.OpenRead(fileName)));
+                double interSampleTime;
+                float[] waveForm;
+                try
+                {
+                    binFile.Open();
+                    interSampleTime = binFile.LoadData(out waveForm, m_waveFormIndex);
+                }
+                finally
+                {
+                    binFile.Close();
+                }
                 m_DigitalData.Append(Digitizer.WaveformToPattern(waveForm, 0.001, 1.0 / interSampleTime, freq));
                 return true;
             }

@@ -35,7 +35,7 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
             m_filename = filename;
             if (filename != null)
             {
-                var fileinfo = File.Open(filename, FileMode.Open);
+                var fileinfo = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
                 m_binFile = new BinaryReader(fileinfo);
             }
 

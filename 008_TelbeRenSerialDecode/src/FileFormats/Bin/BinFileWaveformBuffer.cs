@@ -24,8 +24,8 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
         {
             m_startOfData = binaryWriter.BaseStream.Position;
             m_bytesPerPoint = 4; // float
-            // 3 matches PB_DATA_MAX, which the reader accepts as a float buffer.
-            m_bufferType = 3;
+            // Ordinary float samples.
+            m_bufferType = (short)e_WaveForm.PB_DATA_NORMAL;
             // For example 1,000 floats give 4,000 bytes.
             m_bufferSize = (data.Length) * m_bytesPerPoint;
             binaryWriter.Write(m_headerSize);

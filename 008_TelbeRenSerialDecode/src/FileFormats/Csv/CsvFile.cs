@@ -29,9 +29,17 @@ namespace TelbeRen.SerialDecode.FileFormats.Csv
         public void Open(string filename)
         {
             m_filename = filename;
-            var fileinfo = File.Open(filename, FileMode.Open);
+            var fileinfo = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
             m_file = new StreamReader(fileinfo);
-            m_FileHeader.Load(m_file);
+            try
+            {
+                m_FileHeader.Load(m_file);
+            }
+            catch
+            {
+                m_file.Close();
+                throw;
+            }
         }
 
         public void Close()
@@ -53,9 +61,9 @@ namespace TelbeRen.SerialDecode.FileFormats.Csv
             for (var i = 0; i < m_FileHeader.NumberOfPoints; i++)
             {
                 var line = m_file.ReadLine();
-                // Any of space, semicolon, comma or tab may separate columns; the sample value is
-                // the second column.
-                var arr = line.Split(' ', ';', ',', '\t');
+                // Any run of spaces, semicolons, commas or tabs separates columns; the sample value
+                // is the second column.
+                var arr = line.Split(new[] { ' ', ';', ',', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 data[i] = Convert.ToSingle(arr[1], CultureInfo.InvariantCulture) * invertScale;
             }
             return 0;
