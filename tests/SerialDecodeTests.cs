@@ -71,8 +71,8 @@ namespace Tests
         [Fact]
         public void DigitizesBinCsvAndPtrnFiles()
         {
-            // Bits come from the first transition on; the last two transitions give none.
-            string expected = Pattern.Substring(1, 18);
+            // Bits come from the first transition on; the bit after the last transition gives none.
+            string expected = Pattern.Substring(1, 19);
             Assert.Equal(expected, Digitize(WriteBin("wave.bin", Waveform(Pattern))));
             Assert.Equal(expected, Digitize(WriteCsv("wave.csv", Waveform(Pattern))));
 
@@ -82,6 +82,9 @@ namespace Tests
             bytes.AddRange(new byte[] { 0xA5, 0x0F, 0xFF });
             File.WriteAllBytes(ptrn, bytes.ToArray());
             Assert.Equal("1010010100001111", Digitize(ptrn));
+
+            // Two transitions a bit apart hold one whole bit.
+            Assert.Equal("1", Digitizer.WaveformToPattern(Waveform("010"), 0.001, 1 / XIncrement, DataRate));
         }
 
         [Fact]
@@ -272,6 +275,30 @@ namespace Tests
             Assert.Equal(new[] { 1.5f, -2.5f }, data);
         }
 
+        [Fact]
+        public void BinFileWaveformAfterOneWithTwoBuffersIsRead()
+        {
+            string path = Path.Combine(m_dir, "twobuffers.bin");
+            using (var w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write("AG10".ToCharArray()); w.Write(0); w.Write(2);
+                foreach (int buffers in new[] { 2, 1 })
+                {
+                    w.Write(140); w.Write(1); w.Write(buffers); w.Write(1); w.Write(1);
+                    w.Write(0f); w.Write(0.0); w.Write(XIncrement); w.Write(0.0); w.Write(0); w.Write(0);
+                    w.Write(new string(' ', 72).ToCharArray()); w.Write(0.0); w.Write(0u);
+                    for (int i = 0; i < buffers; i++) { w.Write(12); w.Write((short)1); w.Write((short)4); w.Write(4); w.Write(buffers + 0.5f * i); }
+                }
+            }
+            var reader = new BinFileReader();
+            reader.Open(path);
+            reader.LoadData(out var first, 0);
+            reader.LoadData(out var second, 1);
+            reader.Close();
+            Assert.Equal(new[] { 2f }, first);
+            Assert.Equal(new[] { 1f }, second);
+        }
+
         private string WriteM8000Ptrn(PatternFileM8000Header.SymbolEncoding encoding, params byte[][] body)
         {
             string path = Path.Combine(m_dir, encoding + ".ptrn");
@@ -302,6 +329,16 @@ namespace Tests
             string b128 = WriteM8000Ptrn(PatternFileM8000Header.SymbolEncoding.B128B132,
                 Encoding.ASCII.GetBytes(record1), parameters, Encoding.ASCII.GetBytes(record2), parameters);
             Assert.Equal(record1 + record2, LoadM8000(b128));
+        }
+
+        [Fact]
+        public void M8000PatternFileWithoutDataLineIsRefused()
+        {
+            string path = Path.Combine(m_dir, "nodata.ptrn");
+            File.WriteAllText(path, "Version=M8000 1.0.0\nUse=8,BIT\nPack=0\n");
+            var load = System.Threading.Tasks.Task.Run(() => LoadM8000(path));
+            Assert.Throws<AggregateException>(() => load.Wait(5000));
+            Assert.IsType<FileLoadException>(load.Exception.InnerException);
         }
 
         [Fact]

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace TelbeRen.SerialDecode.FileFormats.Bin
 {
     /// <summary>
-    /// Reads the file header, then one waveform header with its buffer per WaveformCount entry.
+    /// Reads the file header, then one waveform header with its buffers per WaveformCount entry.
     /// </summary>
     public class BinFileReader
     {
@@ -35,7 +35,7 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
             m_filename = filename;
             if (filename != null)
             {
-                var fileinfo = File.Open(filename, FileMode.Open);
+                var fileinfo = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
                 m_binFile = new BinaryReader(fileinfo);
             }
 
@@ -71,8 +71,8 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
             int nPoints = m_waveformHeaders[waveformSelect].nPoint;
             double xIncrement = m_waveformHeaders[waveformSelect].xIncrement;
             int nOfBuffers = m_waveformHeaders[waveformSelect].nBuffers;
-            // Only the first buffer is read, whatever the header says, matching LoadBuffers, which
-            // loads a single buffer.
+            // Only the first buffer is read, whatever the header says; LoadBuffers steps over the
+            // others.
             nOfBuffers = 1;
             data = null;
             for (var i = 0; i < nOfBuffers; i++)
