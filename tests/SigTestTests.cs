@@ -154,6 +154,18 @@ public class SigTestTests : IDisposable
     }
 
     [Fact]
+    public void Jobs_ASlowOutputHandler_StillGetsTheToolsLastLine()
+    {
+        var config = new TestConfiguration(MakeInstallation("SigTest_4.0.52", "SigTest.exe"), null);
+        var processor = new TestProcessor(m_ApplicationName, config, 1, 600) { LineDelay = 300 };
+        processor.Init(true, config.InstallDirectory);
+        string waveform = processor.WriteBinFileWithBasePath("slow", Waveform(0.2, 0), Ui / 8);
+
+        // The result file's path, after "###", is the last line the tool writes before it exits.
+        Assert.True(processor.ExecuteJob(new TestParameters { DataFileName = waveform }).Success);
+    }
+
+    [Fact]
     public void Jobs_EnqueuedOnSeveralWorkers_AllComeBack()
     {
         var config = new TestConfiguration(MakeInstallation("SigTest Phoenix 5.1.10", "SigTestPhoenix.exe"), null);
@@ -349,6 +361,14 @@ public class SigTestTests : IDisposable
         }
 
         public bool Silent { get; set; } = true;
+
+        public int LineDelay { get; set; }
+
+        protected override void OnOutputDataReceived(StringBuilder resultBuilder, StringBuilder outputBuilder, DataReceivedEventArgs e)
+        {
+            System.Threading.Thread.Sleep(LineDelay);
+            base.OnOutputDataReceived(resultBuilder, outputBuilder, e);
+        }
 
         public override string GetVersion() => m_Config.Version;
 
