@@ -60,6 +60,8 @@ public class SigTestTests : IDisposable
     {
         var config = new TestConfiguration(MakeInstallation("SigTest_4.0.52", "SigTest.exe"), "4.0.52");
         Assert.Equal("SigTest.exe", config.ExecutableName);
+        TestConfiguration.OtherExecutableName = "SigTestOther.exe";
+        try { Assert.Equal("SigTest.exe", config.ExecutableName); } finally { TestConfiguration.OtherExecutableName = ""; }
         Assert.False(config.IsSigTestPhoenix);
         Assert.Equal("4.0.52", config.Version);
         Assert.Equal(Path.Combine(config.InstallDirectory, "templates", "PCIe_4_0"), config.TemplatesFolder);
@@ -332,6 +334,8 @@ public class SigTestTests : IDisposable
         protected override string TechnologyFolder => "PCIe_4_0";
 
         public string TemplateArgument => AddTechnologyFolder(Template.Value);
+
+        public static string OtherExecutableName { set { m_ExeNameOther = value; } }
     }
 
     class TestParameters : ISigTestJobParameters

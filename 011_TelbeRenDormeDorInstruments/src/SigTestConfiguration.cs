@@ -47,8 +47,8 @@ namespace TelbeRen.DormeDor.Instruments
                 }
 
                 // m_ExeNameOther is static, so a value set by one configuration applies to all of
-                // them.
-                if (m_ExeNameOther != "")
+                // them; it is used only where GetExecutableName finds it in the directory.
+                if (m_ExeNameOther != "" && GetExecutableName(Directory.Value) == m_ExeNameOther)
                 {
                     return m_ExeNameOther;
                 }
