@@ -76,8 +76,8 @@ namespace TelbeRen.DormeDor.Instruments
             // As changing that directory is messy we replace the extension dat for Phoenix
             if (templateFileName.EndsWith(".dat"))
             {
-                // Replace removes every ".dat" in the name, not only the ending.
-                templateFileName = templateFileName.Replace(".dat", "");
+                // Only the ending is removed; a ".dat" elsewhere in the name stays.
+                templateFileName = templateFileName.Substring(0, templateFileName.Length - ".dat".Length);
             }
             return base.Template(templateFileName);
         }
@@ -104,11 +104,11 @@ namespace TelbeRen.DormeDor.Instruments
 
         internal override SigTestCommandLineParameters PresetTemplate(double ctle)
         {
-            // Example: -6.6 dB rounds to -7, giving "With_7dB_CTLE"; the sign is dropped. Only an
-            // exact 0 selects "No_CTLE", so 0.3 gives "With_0dB_CTLE".
+            // Example: -6.6 dB rounds to -7, giving "With_7dB_CTLE"; the sign is dropped. A gain
+            // that rounds to 0, such as 0.3, selects "No_CTLE".
             int absCtle = System.Math.Abs((int)System.Math.Round(ctle));
             string templateName;
-            if (ctle == 0)
+            if (absCtle == 0)
             {
                 templateName = "No_CTLE";
             }
