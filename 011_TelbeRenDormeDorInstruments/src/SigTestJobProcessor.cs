@@ -102,7 +102,7 @@ namespace TelbeRen.DormeDor.Instruments
 
                 sigTestParams = GetSigTestParameters(par, job.WorkerId);
 
-                var sigTestProcess = SetupProcess(startProcessName, sigTestParams, resultBuilder, outputBuilder);
+                using var sigTestProcess = SetupProcess(startProcessName, sigTestParams, resultBuilder, outputBuilder);
                 RunProcess(sigTestProcess, job.WorkerId);
                 ParseResults(results, resultBuilder.ToString());
 
@@ -292,9 +292,9 @@ namespace TelbeRen.DormeDor.Instruments
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             
-            // FileMode.Create truncates an existing file. The stream is not closed if writing
+            // FileMode.Create truncates an existing file. The stream is closed also if writing
             // throws.
-            BinaryWriter writer = new BinaryWriter(File.Open(path, FileMode.Create));
+            using BinaryWriter writer = new BinaryWriter(File.Open(path, FileMode.Create));
             BinFileWriter writer2 = new BinFileWriter(writer);
             // The file holds one waveform.
             writer2.Create(1);
