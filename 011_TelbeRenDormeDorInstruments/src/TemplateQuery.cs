@@ -48,12 +48,12 @@ namespace TelbeRen.DormeDor.Instruments
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Title = m_Title;
             dialog.InitialDirectory = m_InitialDirectory;
-            // DefaultExt here holds a filter string, and no Filter is set.
-            dialog.DefaultExt = "SigTest template (*.dat)|*.dat";
+            dialog.Filter = "SigTest template (*.dat)|*.dat";
             dialog.FileName = "";
             dialog.ShowDialog();
             // Only the file name is kept; the folder it was chosen from is not kept.
             m_TemplateName = Path.GetFileName(dialog.FileName);
+            dialog.Dispose();
             return CheckSelectedTemplate();
         }
 
@@ -67,8 +67,7 @@ namespace TelbeRen.DormeDor.Instruments
 
             foreach (var fileName in Directory.GetFiles(m_InitialDirectory))
             {
-                // A substring match, so any file whose path contains the chosen name counts.
-                if (fileName.Contains(m_TemplateName))
+                if (Path.GetFileName(fileName) == m_TemplateName)
                 {
                     return true;
                 }
