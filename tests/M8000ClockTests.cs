@@ -107,10 +107,11 @@ public class M8000ClockTests
             Assert.Equal("EXTernal", bench.Instrument.GetValue(":SOUR:CLOC:SOUR", "M1.ClkGen"));
             Assert.Equal("10000000000", bench.Instrument.GetValue(":SOUR:FREQ", "M1.ClkGen"));
             Assert.Equal(10e9, clock.GetFrequency());
+            // The data module runs at half the mux's rate: reference x 5 / 6 where the mux asks for x 5 / 3.
             clock.SetClkMultFrequencyDivider(3);
             clock.SetClkMultFrequencyMultiplier(5);
             Assert.Equal("6", bench.Instrument.GetValue(":SOUR:CMUL:DIV", "M1.ClkGen"));
-            Assert.Equal("2", bench.Instrument.GetValue(":SOUR:CMUL:MULT", "M1.ClkGen"));
+            Assert.Equal("5", bench.Instrument.GetValue(":SOUR:CMUL:MULT", "M1.ClkGen"));
         }
     }
 

@@ -107,8 +107,8 @@ namespace TelbeRen.DormeDor.Instruments
 
         public void SetClkMultFrequencyMultiplier(int multiplier)
         {
-            // Integer division drops the remainder, e.g. multiplier 5 is sent as 2.
-            DataModuleClkGenChannel.SetClkMultFrequencyMultiplier(multiplier/2);
+            // Sent unchanged, because the doubled divider already gives the halved clock.
+            DataModuleClkGenChannel.SetClkMultFrequencyMultiplier(multiplier);
         }
 
         public void SetClkMultLoopBandwidth(M8000ClkMultLoopBandwidthE loopBandwidth)
