@@ -81,10 +81,10 @@ namespace TelbeRen.DormeDor.Instruments
             if (Connected)
             {
                 Counters curCounters = GetCounters();
-                // Counters are read before the reset fallback, so a first call without a reset
-                // yields zero counts.
+                // A first call without a reset starts from the counters just read, so it yields
+                // zero counts.
                 if (m_StartCounters==null)
-                    ResetErrorCounter();
+                    m_StartCounters = curCounters;
 
                 receivedCounter = curCounters.CountedBits - m_StartCounters.CountedBits;
                 errorCounter = curCounters.ErroneousBits - m_StartCounters.ErroneousBits;
@@ -119,7 +119,7 @@ namespace TelbeRen.DormeDor.Instruments
                 CheckCounters("SER", curCounters.ComparedSymbols);
 
                 if (m_StartCounters == null)
-                    ResetErrorCounter();
+                    m_StartCounters = curCounters;
 
                 receivedCounter = curCounters.ComparedSymbols.Value - m_StartCounters.ComparedSymbols.Value;
                 errorCounter = curCounters.ErroredSymbols.Value - m_StartCounters.ErroredSymbols.Value;
@@ -159,7 +159,7 @@ namespace TelbeRen.DormeDor.Instruments
                 CheckCounters("FER", curCounters.Frames);
 
                 if (m_StartCounters == null)
-                    ResetErrorCounter();
+                    m_StartCounters = curCounters;
 
                 receivedCounter = curCounters.Frames.Value - m_StartCounters.Frames.Value;
                 errorCounter = curCounters.ErroredFrames.Value - m_StartCounters.ErroredFrames.Value;
