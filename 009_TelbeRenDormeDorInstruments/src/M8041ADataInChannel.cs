@@ -66,7 +66,7 @@ namespace TelbeRen.DormeDor.Instruments
             if (!Connected) { return 10; }
             // The count is found once and cached; -1 means not yet found.
             if (m_NumberOfInputEqualizationPresets > -1) { return m_NumberOfInputEqualizationPresets; }
-            m_NumberOfInputEqualizationPresets = 0;
+            int numberOfPresets = 0;
             if (IsOptionInstalled(M8000OptionE.AnalyzerEqualization))
             {
                 M8000InputEqualizationE currentPreset = this.GetInputEqualizationPreset();
@@ -75,19 +75,19 @@ namespace TelbeRen.DormeDor.Instruments
                     // The count is probed by trying the highest presets in turn; a failing set is
                     // ignored and the last one that worked is kept.
                     this.SetInputEqualizationPreset((int)M8000InputEqualizationE.EQN4);
-                    m_NumberOfInputEqualizationPresets = (int)M8000InputEqualizationE.EQN4;
+                    numberOfPresets = (int)M8000InputEqualizationE.EQN4;
                 }
                 catch { }
                 try
                 {
                     this.SetInputEqualizationPreset((int)M8000InputEqualizationE.EQN10);
-                    m_NumberOfInputEqualizationPresets = (int)M8000InputEqualizationE.EQN10;
+                    numberOfPresets = (int)M8000InputEqualizationE.EQN10;
                 }
                 catch { }
                 // The preset active before the probe is restored.
                 this.SetInputEqualizationPreset((int)currentPreset);
             }
-            return m_NumberOfInputEqualizationPresets;
+            return m_NumberOfInputEqualizationPresets = numberOfPresets;
         }
 
         public List<string> GetAvailableInputEqualizationPresets(double dataRate)
