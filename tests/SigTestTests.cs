@@ -60,6 +60,8 @@ public class SigTestTests : IDisposable
     {
         var config = new TestConfiguration(MakeInstallation("SigTest_4.0.52", "SigTest.exe"), "4.0.52");
         Assert.Equal("SigTest.exe", config.ExecutableName);
+        TestConfiguration.OtherExecutableName = "SigTestOther.exe";
+        try { Assert.Equal("SigTest.exe", config.ExecutableName); } finally { TestConfiguration.OtherExecutableName = ""; }
         Assert.False(config.IsSigTestPhoenix);
         Assert.Equal("4.0.52", config.Version);
         Assert.Equal(Path.Combine(config.InstallDirectory, "templates", "PCIe_4_0"), config.TemplatesFolder);
@@ -151,6 +153,18 @@ public class SigTestTests : IDisposable
         Assert.Equal(0, results.Raw.ReturnCode);
         Assert.False(File.Exists(waveform));
         Assert.False(File.Exists(results.OutputFileName));
+    }
+
+    [Fact]
+    public void Jobs_ASlowOutputHandler_StillGetsTheToolsLastLine()
+    {
+        var config = new TestConfiguration(MakeInstallation("SigTest_4.0.52", "SigTest.exe"), null);
+        var processor = new TestProcessor(m_ApplicationName, config, 1, 600) { LineDelay = 300 };
+        processor.Init(true, config.InstallDirectory);
+        string waveform = processor.WriteBinFileWithBasePath("slow", Waveform(0.2, 0), Ui / 8);
+
+        // The result file's path, after "###", is the last line the tool writes before it exits.
+        Assert.True(processor.ExecuteJob(new TestParameters { DataFileName = waveform }).Success);
     }
 
     [Fact]
@@ -320,6 +334,8 @@ public class SigTestTests : IDisposable
         protected override string TechnologyFolder => "PCIe_4_0";
 
         public string TemplateArgument => AddTechnologyFolder(Template.Value);
+
+        public static string OtherExecutableName { set { m_ExeNameOther = value; } }
     }
 
     class TestParameters : ISigTestJobParameters
@@ -349,6 +365,14 @@ public class SigTestTests : IDisposable
         }
 
         public bool Silent { get; set; } = true;
+
+        public int LineDelay { get; set; }
+
+        protected override void OnOutputDataReceived(StringBuilder resultBuilder, StringBuilder outputBuilder, DataReceivedEventArgs e)
+        {
+            System.Threading.Thread.Sleep(LineDelay);
+            base.OnOutputDataReceived(resultBuilder, outputBuilder, e);
+        }
 
         public override string GetVersion() => m_Config.Version;
 
