@@ -534,6 +534,9 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
             ApplyCommand.RaiseCanExecuteChanged();
             SaveCommand.RaiseCanExecuteChanged();
             AbortCommand.RaiseCanExecuteChanged();
+            SaveLayoutCommand.RaiseCanExecuteChanged();
+            LoadLayoutCommand.RaiseCanExecuteChanged();
+            ResetLayoutCommand.RaiseCanExecuteChanged();
         }
         #endregion Private Events
 
