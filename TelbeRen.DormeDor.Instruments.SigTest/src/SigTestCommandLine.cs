@@ -15,11 +15,11 @@ namespace TelbeRen.DormeDor.Instruments
         public static string SingleMeasurement(SigTestCommandLineProduct product, SigTestMeasurementParameters measurementParameters, bool isSigTestPhoenix, string diffWaveformFile,
             string template, string outputFile, double randomJitter = 0, bool enableEmbedding = false)
         {
-            if(isSigTestPhoenix && measurementParameters.HasFixedClte)
+            if(isSigTestPhoenix && measurementParameters.HasFixedCtle)
             {
                 return SingleMeasurementDefinedCTLEGain(product, measurementParameters.FixedCtleGain, diffWaveformFile, template, outputFile, randomJitter, enableEmbedding);
             }
-            if (isSigTestPhoenix && measurementParameters.HasSweptClte)
+            if (isSigTestPhoenix && measurementParameters.HasSweptCtle)
             {
                 return SingleMeasurementDefinedSweepedCTLEGain(product, measurementParameters, diffWaveformFile, template, outputFile, randomJitter, enableEmbedding);
             }

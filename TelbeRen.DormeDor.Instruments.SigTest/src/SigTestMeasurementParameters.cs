@@ -9,7 +9,7 @@ namespace TelbeRen.DormeDor.Instruments
         /// <summary>
         /// True only for objects made by MakeFixedCtleGain.
         /// </summary>
-        public bool HasFixedClte { get; private set; }
+        public bool HasFixedCtle { get; private set; }
 
         public double FixedCtleGain { get; private set; }
 
@@ -17,7 +17,7 @@ namespace TelbeRen.DormeDor.Instruments
         /// True only for objects made by MakeSweepedCtleGain; the swept values are not checked, so
         /// min may be above max.
         /// </summary>
-        public bool HasSweptClte { get; private set; }
+        public bool HasSweptCtle { get; private set; }
 
         public double SweepedCtleMinGain { get; private set; }
 
@@ -47,7 +47,7 @@ namespace TelbeRen.DormeDor.Instruments
         private SigTestMeasurementParameters(double fixedCtleGain)
         {
             this.FixedCtleGain = fixedCtleGain;
-            this.HasFixedClte = true;
+            this.HasFixedCtle = true;
         }
 
         private SigTestMeasurementParameters(double sweepedCtleMinGain, double sweepedCtleMaxGain, double sweepedCtleStepSize)
@@ -55,7 +55,7 @@ namespace TelbeRen.DormeDor.Instruments
             this.SweepedCtleMinGain = sweepedCtleMinGain;
             this.SweepedCtleMaxGain = sweepedCtleMaxGain;
             this.SweepedCtleStepSize = sweepedCtleStepSize;
-            this.HasSweptClte = true;
+            this.HasSweptCtle = true;
         }
     }
 }
