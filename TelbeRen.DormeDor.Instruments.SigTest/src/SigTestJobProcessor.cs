@@ -343,14 +343,14 @@ namespace TelbeRen.DormeDor.Instruments
             return m_JobExecutor.GetNumberOfWorkers();
         }
 
-        private void ModifyRegKeys(string targetPath, int number)
+        private void ModifyRegKeys(string targetPath, int workerId)
         {
-            string curvedllNameWithPath = Path.Combine(targetPath, SigTestConfiguration.GetExecutableName(targetPath));
+            string executablePath = Path.Combine(targetPath, SigTestConfiguration.GetExecutableName(targetPath));
             VFUtilities.Try(3, TimeSpan.FromMilliseconds(100), () => {
                 // Example: worker 3 turns "Intel\SigTest" into "Intel\SigTe03", so both strings
                 // are 13 characters and the file length never changes. Retried 3 times, 100 ms
                 // apart.
-                ReplaceTextInFile(curvedllNameWithPath, @"Intel\SigTest", @"Intel\SigTe" + number.ToString("D2"));
+                ReplaceTextInFile(executablePath, @"Intel\SigTest", @"Intel\SigTe" + workerId.ToString("D2"));
             });
         }
 
