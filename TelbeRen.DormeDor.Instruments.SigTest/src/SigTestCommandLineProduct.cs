@@ -72,9 +72,9 @@ namespace TelbeRen.DormeDor.Instruments
             return input.Replace(TestNameE.Empty.ToString(), string.Empty);
         }
 
-        private SigTestCommandLineProduct(TechnologyE technolgy, GenerationE generation, TestNameE testName)
+        private SigTestCommandLineProduct(TechnologyE technology, GenerationE generation, TestNameE testName)
         {
-            m_Technology = technolgy;
+            m_Technology = technology;
             m_Generation = generation;
             m_TestName = testName;
         }
