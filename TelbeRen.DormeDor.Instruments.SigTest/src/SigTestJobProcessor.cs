@@ -144,8 +144,7 @@ namespace TelbeRen.DormeDor.Instruments
         protected string GetStartProcessName(int workerId)
         {
             string workspaceDirectory = GetWorkspaceDirectory(workerId);
-            string startProcessName = Path.Combine(workspaceDirectory, SigTestConfiguration.GetExecutableName(workspaceDirectory));
-            return startProcessName;
+            return Path.Combine(workspaceDirectory, SigTestConfiguration.GetExecutableName(workspaceDirectory));
         }
 
         protected Process SetupProcess(string startProcessName, string sigTestParameter, StringBuilder resultBuilder, StringBuilder outputBuilder)
