@@ -121,7 +121,7 @@ namespace TelbeRen.DormeDor.Instruments
         }
 
         /// <summary>
-        /// AC preset runs always use the Phoenix builder, which turns the product into its template
+        /// AC preset runs always use the Phoenix builder, which puts the product in front as its first
         /// option. measurementParameters.FixedCtleGain is passed through, so callers must supply a
         /// fixed gain.
         /// </summary>

@@ -67,7 +67,7 @@ namespace TelbeRen.DormeDor.Instruments
 
         /// <summary>
         /// The version is taken from the last part of the directory name. For example, a name such
-        /// as "SigTest_4.0" gives "4.0", and a name with no underscore is split on spaces instead.
+        /// as "SigTest_4.0" gives "4.0", and a path without "SigTest_" is split on spaces instead.
         /// Any exception, such as a null Directory, gives "Unknown".
         /// </summary>
         public virtual string Version
