@@ -10,14 +10,14 @@ namespace TelbeRen.SerialDecode
     {
         private uint m_ResetValue;
         private uint m_Lfsrs;
-        private uint m_Tabs;
+        private uint m_Taps;
 
         /// <summary>
         /// Protected, so only subclasses supply the reset value and taps.
         /// </summary>
-        protected Scrambler(uint scramblerResetValue, uint scramblerTab) {
+        protected Scrambler(uint scramblerResetValue, uint scramblerTaps) {
             m_ResetValue = VFMath.Revert(scramblerResetValue, 23);
-            m_Tabs = scramblerTab;
+            m_Taps = scramblerTaps;
             Reset();
         }
 
@@ -40,7 +40,7 @@ namespace TelbeRen.SerialDecode
         public byte Scramble(byte inData)
         {
             byte outData;
-            m_Lfsrs = VFMath.Scramble(m_Tabs, m_Lfsrs, inData, out outData);
+            m_Lfsrs = VFMath.Scramble(m_Taps, m_Lfsrs, inData, out outData);
             return outData;
         }
 
