@@ -66,16 +66,16 @@ namespace TelbeRen.SerialDecode
             try {
                 int index = 0;
                 do {
-                    int debugPointerSYNC = m_data.IndexOf(m_sync, index);
-                    int debugPointerSkpos = m_data.IndexOf(m_skpos, index);
+                    int syncIndex = m_data.IndexOf(m_sync, index);
+                    int skposIndex = m_data.IndexOf(m_skpos, index);
                     // Whichever pattern comes first wins. Only a SYNC resets the scrambler; a SKP
                     // set is counted later when AnalyzeOrderedSet parses it. If neither is found,
                     // decoding goes on from the current index.
-                    if (debugPointerSYNC == -1 && debugPointerSkpos != -1 || debugPointerSkpos != -1 && debugPointerSYNC > debugPointerSkpos) {
-                        index = debugPointerSkpos;
+                    if (syncIndex == -1 && skposIndex != -1 || skposIndex != -1 && syncIndex > skposIndex) {
+                        index = skposIndex;
                         Writer.WriteLine("Found SKP OS Nr:" + m_numOfSKP.ToString() + " bit offset @" + index);
-                    } else if (debugPointerSYNC != -1) {
-                        index = debugPointerSYNC;
+                    } else if (syncIndex != -1) {
+                        index = syncIndex;
                         m_numOfSYNC++;
                         m_scrambler.Reset();
                         Writer.WriteLine("Found SYNC Nr:" + m_numOfSYNC.ToString() + " bit offset @" + index);
