@@ -243,13 +243,13 @@ namespace TelbeRen.SerialDecode
         /// <summary>
         /// Read n bytes of 8 bits each from input data
         /// </summary>
-        /// <param name="tseq_payload">Array of 8 bit bytes</param>
+        /// <param name="bytes">Array of 8 bit bytes</param>
         /// <param name="index"></param>
         /// <returns>The new index since last read byte</returns>
-        private int FillByteArray(byte[] tseq_payload, int index)
+        private int FillByteArray(byte[] bytes, int index)
         {
-            for (int i = 0; i < tseq_payload.Length; i++)
-                tseq_payload[i] = GetNextByte(index, out index);
+            for (int i = 0; i < bytes.Length; i++)
+                bytes[i] = GetNextByte(index, out index);
             return index;
         }
 
