@@ -105,13 +105,13 @@ namespace TelbeRen.SerialDecode {
  	    /// is 5 samples, and a gap of 15 or more samples means repeated bits.
  	    /// </summary>
  	    public static string WaveformToPattern(float[] waveform, double threshold, double sampleRate, double dataRate) {
-            bool[] boolean = new Boolean[waveform.Length];
+            bool[] aboveThreshold = new Boolean[waveform.Length];
 
             for (int i = 0; i < waveform.Length; i++) {
                 if (waveform[i] <= threshold) {
-                    boolean[i] = false;
+                    aboveThreshold[i] = false;
                 } else {
-                    boolean[i] = true;
+                    aboveThreshold[i] = true;
                 }
             }
 
@@ -120,7 +120,7 @@ namespace TelbeRen.SerialDecode {
             ArrayList transitionIndexes = new ArrayList();
 
             for (int i = 0; i < waveform.Length - 1; i++) {
-                if (boolean[i] != boolean[i + 1]) {
+                if (aboveThreshold[i] != aboveThreshold[i + 1]) {
                     int relativeIndex = i;
                     // A transition closer than half a bit to the last kept one is dropped as a
                     // spike.
@@ -163,14 +163,14 @@ namespace TelbeRen.SerialDecode {
             // bit.
             for (int i = 0; i < corrTrans.Count - 1; i++) {
                 int relativePos = (int)corrTrans[i] + shortTransitionsOffset;
-                if (boolean[relativePos]) {
+                if (aboveThreshold[relativePos]) {
                     decoded.Append("1");
                 } else {
                     decoded.Append("0");
                 }
             }
 
-            boolean = null;
+            aboveThreshold = null;
             transitionIndexes = null;
 
             return decoded.ToString();
