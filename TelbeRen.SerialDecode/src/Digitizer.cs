@@ -121,15 +121,14 @@ namespace TelbeRen.SerialDecode {
 
             for (int i = 0; i < waveform.Length - 1; i++) {
                 if (aboveThreshold[i] != aboveThreshold[i + 1]) {
-                    int relativeIndex = i;
                     // A transition closer than half a bit to the last kept one is dropped as a
                     // spike.
                     if (transitionIndexes.Count > 0
-                        && relativeIndex - (int) transitionIndexes[transitionIndexes.Count - 1] < shortTransitionsOffset) {
+                        && i - (int) transitionIndexes[transitionIndexes.Count - 1] < shortTransitionsOffset) {
                         //ignore short transition spikes
                         continue;
                     }
-                    transitionIndexes.Add(relativeIndex);
+                    transitionIndexes.Add(i);
                 }
             }
 
