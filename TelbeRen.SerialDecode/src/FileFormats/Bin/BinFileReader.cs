@@ -81,10 +81,7 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
                 // so we need to set it to the start of data each time
                 m_binFile.BaseStream.Seek(m_waveformHeaders[waveformSelect].GetWaveformBuffer(i).m_startOfData, SeekOrigin.Begin);
 
-                int headerSize = m_waveformHeaders[waveformSelect].GetWaveformBuffer(i).m_headerSize;
                 short bufferType = m_waveformHeaders[waveformSelect].GetWaveformBuffer(i).m_bufferType;
-                short bytesPerPoint = m_waveformHeaders[waveformSelect].GetWaveformBuffer(i).m_bytesPerPoint;
-                int bufferSize = m_waveformHeaders[waveformSelect].GetWaveformBuffer(i).m_bufferSize;
 
                 long bytesAvailable = m_binFile.BaseStream.Length - m_binFile.BaseStream.Position;
                 // Guards the allocation against negative or oversized point counts, e.g. 1,000
