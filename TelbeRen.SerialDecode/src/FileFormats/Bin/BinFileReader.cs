@@ -35,8 +35,8 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
             m_filename = filename;
             if (filename != null)
             {
-                var fileinfo = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-                m_binFile = new BinaryReader(fileinfo);
+                var fileStream = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
+                m_binFile = new BinaryReader(fileStream);
             }
 
             // load the header

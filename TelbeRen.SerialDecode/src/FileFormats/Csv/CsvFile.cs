@@ -29,8 +29,8 @@ namespace TelbeRen.SerialDecode.FileFormats.Csv
         public void Open(string filename)
         {
             m_filename = filename;
-            var fileinfo = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-            m_file = new StreamReader(fileinfo);
+            var fileStream = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
+            m_file = new StreamReader(fileStream);
             try
             {
                 m_FileHeader.Load(m_file);
