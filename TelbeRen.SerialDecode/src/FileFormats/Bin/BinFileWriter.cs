@@ -47,27 +47,27 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
             m_waveFormCnt++;
             m_binFileHeader.WaveformCount = m_waveFormCnt;
 
-            // create a wa eform header
-            var wafeformHeader = new BinFileWaveformHeader();
-            wafeformHeader.m_headerSize = 140; // this is the header size
-            wafeformHeader.m_waveformType = (int)e_WaveForm.PB_DATA_NORMAL;
-            wafeformHeader.m_nWaveformBuffers = 1;
-            wafeformHeader.m_nPoints = data.Length;
-            wafeformHeader.m_xIncrement = xIncrement;
+            // create a waveform header
+            var waveformHeader = new BinFileWaveformHeader();
+            waveformHeader.m_headerSize = 140; // this is the header size
+            waveformHeader.m_waveformType = (int)e_WaveForm.PB_DATA_NORMAL;
+            waveformHeader.m_nWaveformBuffers = 1;
+            waveformHeader.m_nPoints = data.Length;
+            waveformHeader.m_xIncrement = xIncrement;
             // Strings are left-padded to the fixed field widths; longer inputs overflow the width
             // and shift the layout.
-            wafeformHeader.m_dateString = System.DateTime.Today.ToString("d", CultureInfo.InvariantCulture).PadLeft(16).ToCharArray();
-            wafeformHeader.m_timeString = System.DateTime.Now.ToString("t", CultureInfo.InvariantCulture).PadLeft(16).ToCharArray();
-            wafeformHeader.m_frameString = frameName.PadLeft(24).ToCharArray();
-            wafeformHeader.m_waveformString = channelName.PadLeft(16).ToCharArray();
+            waveformHeader.m_dateString = System.DateTime.Today.ToString("d", CultureInfo.InvariantCulture).PadLeft(16).ToCharArray();
+            waveformHeader.m_timeString = System.DateTime.Now.ToString("t", CultureInfo.InvariantCulture).PadLeft(16).ToCharArray();
+            waveformHeader.m_frameString = frameName.PadLeft(24).ToCharArray();
+            waveformHeader.m_waveformString = channelName.PadLeft(16).ToCharArray();
 
             // write the header to file
-            wafeformHeader.WriteHeader(m_stream);
+            waveformHeader.WriteHeader(m_stream);
             // write the buffers to the file
-            wafeformHeader.WriteBuffer(m_stream, 0, data);
+            waveformHeader.WriteBuffer(m_stream, 0, data);
 
             // add to the collection of headers
-            m_waveformHeaders.Add(wafeformHeader);
+            m_waveformHeaders.Add(waveformHeader);
 
             // wite the new data to the file
             m_currentFileSize = (int)m_stream.BaseStream.Position;
