@@ -71,8 +71,8 @@ namespace TelbeRen.SerialDecode.FileFormats.Bin
 
             // wite the new data to the file
             m_currentFileSize = (int)m_stream.BaseStream.Position;
-            // The cast to int restricts files to below 2 GB.
-            m_binFileHeader.ByteSize = (int)m_currentFileSize;
+            // The cast to int above restricts files to below 2 GB.
+            m_binFileHeader.ByteSize = m_currentFileSize;
             // UpdateHeader leaves the stream at offset 12, which is why the next call seeks first.
             m_binFileHeader.UpdateHeader(m_stream);
 
