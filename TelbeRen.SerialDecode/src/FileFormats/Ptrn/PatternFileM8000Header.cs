@@ -134,7 +134,7 @@ namespace TelbeRen.SerialDecode.FileFormats.Ptrn
             var arrUse = useStr.Split(',');
             m_numOfSymbols = Convert.ToInt32(arrUse[0]);
             if (arrUse.Length > 1)
-                m_symbolEncoding = ParseSymbolEndcoding(arrUse[1]);
+                m_symbolEncoding = ParseSymbolEncoding(arrUse[1]);
             if (arrUse.Length > 2)
                 m_maskUsed = ParseUsedAttribute(arrUse[2]);
             if (arrUse.Length > 3)
@@ -187,7 +187,7 @@ namespace TelbeRen.SerialDecode.FileFormats.Ptrn
             return (UsedAttribute)Enum.Parse(typeof(UsedAttribute), "_" + useAttributeStr);
         }
 
-        private SymbolEncoding ParseSymbolEndcoding(string symbolEncodingStr)
+        private SymbolEncoding ParseSymbolEncoding(string symbolEncodingStr)
         {
             return (SymbolEncoding)Enum.Parse(typeof(SymbolEncoding), symbolEncodingStr);
         }
