@@ -66,16 +66,16 @@ namespace TelbeRen.SerialDecode
             try {
                 int index = 0;
                 do {
-                    int debugPointerSYNC = m_data.IndexOf(m_sync, index);
-                    int debugPointerSkpos = m_data.IndexOf(m_skpos, index);
+                    int syncIndex = m_data.IndexOf(m_sync, index);
+                    int skposIndex = m_data.IndexOf(m_skpos, index);
                     // Whichever pattern comes first wins. Only a SYNC resets the scrambler; a SKP
                     // set is counted later when AnalyzeOrderedSet parses it. If neither is found,
                     // decoding goes on from the current index.
-                    if (debugPointerSYNC == -1 && debugPointerSkpos != -1 || debugPointerSkpos != -1 && debugPointerSYNC > debugPointerSkpos) {
-                        index = debugPointerSkpos;
+                    if (syncIndex == -1 && skposIndex != -1 || skposIndex != -1 && syncIndex > skposIndex) {
+                        index = skposIndex;
                         Writer.WriteLine("Found SKP OS Nr:" + m_numOfSKP.ToString() + " bit offset @" + index);
-                    } else if (debugPointerSYNC != -1) {
-                        index = debugPointerSYNC;
+                    } else if (syncIndex != -1) {
+                        index = syncIndex;
                         m_numOfSYNC++;
                         m_scrambler.Reset();
                         Writer.WriteLine("Found SYNC Nr:" + m_numOfSYNC.ToString() + " bit offset @" + index);
@@ -243,13 +243,13 @@ namespace TelbeRen.SerialDecode
         /// <summary>
         /// Read n bytes of 8 bits each from input data
         /// </summary>
-        /// <param name="tseq_payload">Array of 8 bit bytes</param>
+        /// <param name="bytes">Array of 8 bit bytes</param>
         /// <param name="index"></param>
         /// <returns>The new index since last read byte</returns>
-        private int FillByteArray(byte[] tseq_payload, int index)
+        private int FillByteArray(byte[] bytes, int index)
         {
-            for (int i = 0; i < tseq_payload.Length; i++)
-                tseq_payload[i] = GetNextByte(index, out index);
+            for (int i = 0; i < bytes.Length; i++)
+                bytes[i] = GetNextByte(index, out index);
             return index;
         }
 
