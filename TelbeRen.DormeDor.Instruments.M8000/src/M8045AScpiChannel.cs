@@ -140,7 +140,7 @@ namespace TelbeRen.DormeDor.Instruments
         public IInstrumentParameterWithRange<double> SRjAmplitude2 => new ScpiParameterWithRangeAndIdentifier<double>(System, Identifier, ":SOUR:JITT:HFR:SPEC:AMPL2", 0, 0, 0);
         public IInstrumentParameter<bool> SRjLowPassFilterState => new ScpiParameterWithIdentifier<bool>(System, Identifier, ":SOUR:JITT:HFR:SPEC:FILT:LPAS:STAT", false);
         //External Jitter
-        public IInstrumentParameter<bool> ExternalitterState => new ScpiParameterWithIdentifier<bool>(System, Identifier, ":SOUR:JITT:HFR:EXT:STAT", false);
+        public IInstrumentParameter<bool> ExternalJitterState => new ScpiParameterWithIdentifier<bool>(System, Identifier, ":SOUR:JITT:HFR:EXT:STAT", false);
 
         #endregion 
 
