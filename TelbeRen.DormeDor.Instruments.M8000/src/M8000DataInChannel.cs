@@ -136,7 +136,7 @@ namespace TelbeRen.DormeDor.Instruments
                     // The bit estimate is scaled by the ratio of symbols to bits so the fallback
                     // stays in symbol units; with no symbols it is left in bits.
                     if (curCounters.ComparedSymbols.Value != 0)
-                        correctionFactor = curCounters.ComparedSymbols.Value / (double)curCounters.CountedBits;
+                        correctionFactor = curCounters.ComparedSymbols.Value / curCounters.CountedBits;
 
                     receivedCounter = correctionFactor * countedBitsByTimestamp;
                     errorCounter = receivedCounter / 2;
@@ -176,7 +176,7 @@ namespace TelbeRen.DormeDor.Instruments
                     // As with symbols, the bit estimate is scaled to frames per bit when frames
                     // were counted.
                     if (curCounters.Frames.Value != 0)
-                        correctionFactor = curCounters.Frames.Value / (double)curCounters.CountedBits;
+                        correctionFactor = curCounters.Frames.Value / curCounters.CountedBits;
 
                     receivedCounter = correctionFactor * countedBitsByTimestamp;
                     errorCounter = receivedCounter / 2;
