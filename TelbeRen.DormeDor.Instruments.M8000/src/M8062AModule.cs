@@ -128,13 +128,13 @@ namespace TelbeRen.DormeDor.Instruments
                 if (channel.Identifier.StartsWith(Identifier))
                 {
                     // For clock rate to sim PG
-                    if (channel is M8062AClkGenChannel clkGenchannel)
+                    if (channel is M8062AClkGenChannel clkGenChannel)
                     {
                         // The ClkGen channel is re-linked on every call, so the link follows
                         // whichever data module the mux currently points to. The link is null if
                         // that module's ClkGen is absent.
                         var dmClkGenChannel = GetDataModuleClkGenChannel(allChannels);
-                        clkGenchannel.DataModuleClkGenChannel = dmClkGenChannel;
+                        clkGenChannel.DataModuleClkGenChannel = dmClkGenChannel;
                     }
                     activeChannels.Add(channel);
                 }
