@@ -133,8 +133,7 @@ namespace TelbeRen.DormeDor.Instruments
                         // The ClkGen channel is re-linked on every call, so the link follows
                         // whichever data module the mux currently points to. The link is null if
                         // that module's ClkGen is absent.
-                        var dmClkGenChannel = GetDataModuleClkGenChannel(allChannels);
-                        clkGenChannel.DataModuleClkGenChannel = dmClkGenChannel;
+                        clkGenChannel.DataModuleClkGenChannel = GetDataModuleClkGenChannel(allChannels);
                     }
                     activeChannels.Add(channel);
                 }
