@@ -203,8 +203,7 @@ namespace TelbeRen.DormeDor.Instruments
             // The reply is split on commas and quotes, and empty pieces are dropped. For example,
             // NONE,"M1","addr" gives three parts. An empty reply makes parts[0] throw.
             var parts = m_ScpiModule.MuxState.Get().Split(new char[] { ',', '"' }, StringSplitOptions.RemoveEmptyEntries);
-            var muxMode = parts[0];
-            muxStatus.Mode = muxMode.ParseScpiStringToEnum<M8000MuxModeE>();
+            muxStatus.Mode = parts[0].ParseScpiStringToEnum<M8000MuxModeE>();
             // DataLocation and VisaResource keep "" when the reply has fewer fields.
             if (parts.Length > 1)
             {
