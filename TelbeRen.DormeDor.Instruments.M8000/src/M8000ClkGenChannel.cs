@@ -129,9 +129,9 @@ namespace TelbeRen.DormeDor.Instruments
             m_ScpiChannel.SscState.Set(enable);
         }
 
-        public void SetSscDeviation(double deviationPerCent)
+        public void SetSscDeviation(double deviationPercent)
         {
-            m_ScpiChannel.SscDeviation.Set(deviationPerCent);
+            m_ScpiChannel.SscDeviation.Set(deviationPercent);
         }
 
         /// <summary>
