@@ -225,16 +225,14 @@ namespace TelbeRen.DormeDor.Instruments
 
         public double GetInstantaneousFer()
         {
-            ErrorRatios errorRatios = GetInstantaneousErrorRatios();
             // A missing frame ratio counts as 1.0, the worst case, so a missing value is never
             // taken as success.
-            return errorRatios.FrameErrorRatio ?? 1.0;
+            return GetInstantaneousErrorRatios().FrameErrorRatio ?? 1.0;
         }
 
         public double GetInstantaneousSer()
         {
-            ErrorRatios errorRatios = GetInstantaneousErrorRatios();
-            return errorRatios.SymbolErrorRatio ?? 1.0;
+            return GetInstantaneousErrorRatios().SymbolErrorRatio ?? 1.0;
         }
 
 
