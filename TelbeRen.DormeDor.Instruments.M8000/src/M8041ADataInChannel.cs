@@ -63,7 +63,7 @@ namespace TelbeRen.DormeDor.Instruments
         public int GetNumberOfInputEqualizationPresets()
         {
             // Without a connection 10 presets are reported.
-            if (!Connected) { return 10; }
+            if (!Connected) { return (int)M8000InputEqualizationE.EQN10; }
             // The count is found once and cached; -1 means not yet found.
             if (m_NumberOfInputEqualizationPresets > -1) { return m_NumberOfInputEqualizationPresets; }
             int numberOfPresets = 0;
