@@ -1,7 +1,8 @@
 namespace TelbeRen.DormeDor.Instruments
 {
     // The members are the SCPI mnemonics: the upper-case part is the short form the instrument
-    // answers with. Values with no member named in the drivers carry only those the jobs set.
+    // answers with. An enum whose members the drivers do not name carries only those used here,
+    // or none.
 
     public enum M8000OptionE
     {
