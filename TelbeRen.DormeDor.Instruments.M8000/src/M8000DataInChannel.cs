@@ -136,7 +136,7 @@ namespace TelbeRen.DormeDor.Instruments
                     // The bit estimate is scaled by the ratio of symbols to bits so the fallback
                     // stays in symbol units; with no symbols it is left in bits.
                     if (curCounters.ComparedSymbols.Value != 0)
-                        correctionFactor = curCounters.ComparedSymbols.Value / (double)curCounters.CountedBits;
+                        correctionFactor = curCounters.ComparedSymbols.Value / curCounters.CountedBits;
 
                     receivedCounter = correctionFactor * countedBitsByTimestamp;
                     errorCounter = receivedCounter / 2;
@@ -176,7 +176,7 @@ namespace TelbeRen.DormeDor.Instruments
                     // As with symbols, the bit estimate is scaled to frames per bit when frames
                     // were counted.
                     if (curCounters.Frames.Value != 0)
-                        correctionFactor = curCounters.Frames.Value / (double)curCounters.CountedBits;
+                        correctionFactor = curCounters.Frames.Value / curCounters.CountedBits;
 
                     receivedCounter = correctionFactor * countedBitsByTimestamp;
                     errorCounter = receivedCounter / 2;
@@ -225,16 +225,14 @@ namespace TelbeRen.DormeDor.Instruments
 
         public double GetInstantaneousFer()
         {
-            ErrorRatios errorRatios = GetInstantaneousErrorRatios();
             // A missing frame ratio counts as 1.0, the worst case, so a missing value is never
             // taken as success.
-            return errorRatios.FrameErrorRatio ?? 1.0;
+            return GetInstantaneousErrorRatios().FrameErrorRatio ?? 1.0;
         }
 
         public double GetInstantaneousSer()
         {
-            ErrorRatios errorRatios = GetInstantaneousErrorRatios();
-            return errorRatios.SymbolErrorRatio ?? 1.0;
+            return GetInstantaneousErrorRatios().SymbolErrorRatio ?? 1.0;
         }
 
 

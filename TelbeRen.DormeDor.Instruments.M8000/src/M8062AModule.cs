@@ -128,13 +128,12 @@ namespace TelbeRen.DormeDor.Instruments
                 if (channel.Identifier.StartsWith(Identifier))
                 {
                     // For clock rate to sim PG
-                    if (channel is M8062AClkGenChannel clkGenchannel)
+                    if (channel is M8062AClkGenChannel clkGenChannel)
                     {
                         // The ClkGen channel is re-linked on every call, so the link follows
                         // whichever data module the mux currently points to. The link is null if
                         // that module's ClkGen is absent.
-                        var dmClkGenChannel = GetDataModuleClkGenChannel(allChannels);
-                        clkGenchannel.DataModuleClkGenChannel = dmClkGenChannel;
+                        clkGenChannel.DataModuleClkGenChannel = GetDataModuleClkGenChannel(allChannels);
                     }
                     activeChannels.Add(channel);
                 }
@@ -204,8 +203,7 @@ namespace TelbeRen.DormeDor.Instruments
             // The reply is split on commas and quotes, and empty pieces are dropped. For example,
             // NONE,"M1","addr" gives three parts. An empty reply makes parts[0] throw.
             var parts = m_ScpiModule.MuxState.Get().Split(new char[] { ',', '"' }, StringSplitOptions.RemoveEmptyEntries);
-            var muxMode = parts[0];
-            muxStatus.Mode = muxMode.ParseScpiStringToEnum<M8000MuxModeE>();
+            muxStatus.Mode = parts[0].ParseScpiStringToEnum<M8000MuxModeE>();
             // DataLocation and VisaResource keep "" when the reply has fewer fields.
             if (parts.Length > 1)
             {
