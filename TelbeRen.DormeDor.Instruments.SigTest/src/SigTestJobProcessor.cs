@@ -294,10 +294,10 @@ namespace TelbeRen.DormeDor.Instruments
             // FileMode.Create truncates an existing file. The stream is closed also if writing
             // throws.
             using BinaryWriter writer = new BinaryWriter(File.Open(path, FileMode.Create));
-            BinFileWriter writer2 = new BinFileWriter(writer);
+            BinFileWriter binFileWriter = new BinFileWriter(writer);
             // The file holds one waveform.
-            writer2.Create(1);
-            writer2.WriteWaveForm(data, sampleInterval, "", "");
+            binFileWriter.Create(1);
+            binFileWriter.WriteWaveForm(data, sampleInterval, "", "");
             writer.Close();
         }
 
