@@ -62,10 +62,10 @@ namespace APhyConnectionDiagrams.Setup
 
             // The setup group looks these names up, so they have to be registered before it is
             // created; the port-specific groups were registered above.
-            config.AddGroup("jig_1", jig1Group)
-                .AddGroup("linkpartner", linkPartnerGroup)
-                .AddGroup("generator", generatorGroup)
-                .AddGroup("dut", dutGroup);
+            config.AddGroup(SetupConstants.Jig1, jig1Group)
+                .AddGroup(SetupConstants.LinkPartner, linkPartnerGroup)
+                .AddGroup(SetupConstants.Generator, generatorGroup)
+                .AddGroup(SetupConstants.Dut, dutGroup);
 
             // The setup group is built last because it wires across the groups already held in the
             // config.
@@ -100,13 +100,13 @@ namespace APhyConnectionDiagrams.Setup
             var adapter1Group = new AdapterGroup(RootFolder, x: 540, flip: false);
             adapter1Group.PlaceElements();
             adapter1Group.AddConnections();
-            config.AddGroup("adapter_1", adapter1Group);
+            config.AddGroup(SetupConstants.Adapter1, adapter1Group);
             objectList.AddObjects(adapter1Group.DrawingObjects);
 
             var adapter2Group = new AdapterGroup(RootFolder, x: 325, flip: true);
             adapter2Group.PlaceElements();
             adapter2Group.AddConnections();
-            config.AddGroup("adapter_2", adapter2Group);
+            config.AddGroup(SetupConstants.Adapter2, adapter2Group);
             objectList.AddObjects(adapter2Group.DrawingObjects);
 
             if (config.ShowScope)
@@ -116,7 +116,7 @@ namespace APhyConnectionDiagrams.Setup
                 scopeGroup.AddConnections();
                 objectList.AddObjects(scopeGroup.DrawingObjects);
                 // The scope is placed only for the C port and only when ShowScope is set.
-                config.AddGroup("scope", scopeGroup);
+                config.AddGroup(SetupConstants.Scope, scopeGroup);
             }
         }
 
@@ -126,20 +126,20 @@ namespace APhyConnectionDiagrams.Setup
             jig2Group.PlaceElements();
             jig2Group.AddConnections();
             objectList.AddObjects(jig2Group.DrawingObjects);
-            config.AddGroup("jig_2", jig2Group);
+            config.AddGroup(SetupConstants.Jig2, jig2Group);
 
             // The mini fixtures go on the outer sides, at x 720 and at x 100 flipped.
             var minifixture1Group = new MiniFixtureGroup(RootFolder, x: 720, flip: false);
             minifixture1Group.PlaceElements();
             minifixture1Group.AddConnections();
             objectList.AddObjects(minifixture1Group.DrawingObjects);
-            config.AddGroup("minifixture_1", minifixture1Group);
+            config.AddGroup(SetupConstants.MiniFixture1, minifixture1Group);
 
             var minifixture2Group = new MiniFixtureGroup(RootFolder, x: 100, flip: true);
             minifixture2Group.PlaceElements();
             minifixture2Group.AddConnections();
             objectList.AddObjects(minifixture2Group.DrawingObjects);
-            config.AddGroup("minifixture_2", minifixture2Group);
+            config.AddGroup(SetupConstants.MiniFixture2, minifixture2Group);
         }
     }
 }
