@@ -1,4 +1,5 @@
 using APhyConnectionDiagrams.Instruments;
+using APhyConnectionDiagrams.Setup;
 using TelbeRen.DormeDor.Base;
 using TelbeRen.DormeDor.Base.Drawing;
 using System.Collections.Generic;
@@ -31,7 +32,7 @@ namespace APhyConnectionDiagrams.Groups
             // The fixed position and 400-unit width have to agree with the layout of the other
             // groups.
             m_Scope.SetLocation(600, 125);
-            m_Scope.ScaleToWidth(400);
+            m_Scope.ScaleToWidth(SetupConstants.DefaultInstrumentWidth);
             m_DrawingObjects.Add(m_Scope);
         }
     }
