@@ -23,7 +23,7 @@ namespace APhyConnectionDiagrams.Groups
             m_Scope = new Oscilloscope(root);
             foreach (VFConnectionPoint scopePoint in m_Scope.AllConnectionPoints)
             {
-                Terminals.Add(new SmaDifferentialPair(scopePoint, (VFConnectionPoint)null));
+                Terminals.Add(new SmaDifferentialPair(scopePoint, null));
             }
         }
 
