@@ -141,8 +141,8 @@ namespace APhyConnectionDiagrams.Groups
             PulseToJig1.Smooth = true;
             PulseToJig1.LineWidth = 4;
 
-            // These variable names say mini fixture 1 but the code uses miniF2; the text steps
-            // below must follow the code, not the names.
+            // These variable names and the text steps below number the mini fixtures the other
+            // way round from the groups: mini fixture 1 is miniF2, mini fixture 2 is miniF1.
             VFConnection miniF1ToJig1 = m_DrawingObjects.AddConnection(miniF2.SMA_P.Positive, jig1.Data.Positive);
             miniF1ToJig1.LineColor = Color.SlateBlue;
             miniF1ToJig1.Smooth = true;
