@@ -21,9 +21,8 @@ namespace APhyConnectionDiagrams.Setup
             // Throws a SerializationException when the string does not deserialize into a
             // SetupConfig.
             var config = SetupConfig.FromString(connection);
-            var setup = m_SetupCreator.CreateConnectionSetup(config);
 
-            return setup;
+            return m_SetupCreator.CreateConnectionSetup(config);
         }
     }
 }
