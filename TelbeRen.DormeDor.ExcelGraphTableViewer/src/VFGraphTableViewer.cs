@@ -76,15 +76,15 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 // Screen updating is switched off on the shared factory flag as well as on Excel,
                 // so LoadViewer can later see it is off and turn it back on.
                 VFGraphTableViewerFactory.m_bScreenUpdating = false;
-                ((_Excel._Application)this.Factory.ExcelApplication).ScreenUpdating = VFGraphTableViewerFactory.m_bScreenUpdating;
+                this.Factory.ExcelApplication.ScreenUpdating = VFGraphTableViewerFactory.m_bScreenUpdating;
 
                 _Excel._Worksheet sheet = (_Excel._Worksheet)this.Workbook.ActiveSheet;
 
                 // A page width of 21.6 cm is converted to points, then the page margins plus
                 // another 2.54 cm are taken off to give the usable chart width.
                 double a4Width = 21.6;
-                a4Width = ((_Excel._Application)sheet.Application).CentimetersToPoints(a4Width);
-                double marginWidth = sheet.PageSetup.LeftMargin + sheet.PageSetup.RightMargin + ((_Excel._Application)sheet.Application).CentimetersToPoints(2.54);
+                a4Width = sheet.Application.CentimetersToPoints(a4Width);
+                double marginWidth = sheet.PageSetup.LeftMargin + sheet.PageSetup.RightMargin + sheet.Application.CentimetersToPoints(2.54);
                 int chartArea_4Width = (int)(a4Width - marginWidth);
                 // Height is width divided by the square root of two, the ISO paper aspect ratio;
                 // for example a width of 500 points gives a height of 353.
@@ -361,7 +361,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
 
                 if (m_bVisible == false)
                 {
-                    m_bVisible = ((_Excel._Application)this.Factory.ExcelApplication).Visible = true;
+                    m_bVisible = this.Factory.ExcelApplication.Visible = true;
                 }
 
                 if (TileWindows())
@@ -375,14 +375,14 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
             }
             else
             {
-                m_bVisible = ((_Excel._Application)this.Factory.ExcelApplication).Visible = true;
+                m_bVisible = this.Factory.ExcelApplication.Visible = true;
             }
 
             // In offline mode alerts are turned off and automation is released right after
             // showing, leaving the visible Excel to the user while the interface is dropped.
             if (OfflineMode)
             {
-                ((_Excel._Application)this.Factory.ExcelApplication).DisplayAlerts = false;
+                this.Factory.ExcelApplication.DisplayAlerts = false;
                 this.Factory.CleanupExcelAutomation(false);
             }
 
@@ -403,7 +403,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
 
             if (m_bVisible)
             {
-                m_bVisible = ((_Excel._Application)this.Factory.ExcelApplication).Visible = false;
+                m_bVisible = this.Factory.ExcelApplication.Visible = false;
             }
 
             return true;
@@ -432,11 +432,11 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 // clears that mark, so repeated Close calls do little.
                 if (WorkbookAlive)
                 {
-                    Trace.WriteLine(string.Format("Closing viewer {0}", ((_Excel._Application)this.Factory.ExcelApplication).Caption));
+                    Trace.WriteLine(string.Format("Closing viewer {0}", this.Factory.ExcelApplication.Caption));
 
                     if (m_bVisible)
                     {
-                        m_bVisible = ((_Excel._Application)this.Factory.ExcelApplication).Visible = false;
+                        m_bVisible = this.Factory.ExcelApplication.Visible = false;
                     }
 
                     if (m_oWorkbook != null)
@@ -596,7 +596,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
  
                 if (m_bVisible == false)
                 {
-                    m_bVisible = ((_Excel._Application)this.Factory.ExcelApplication).Visible = true;
+                    m_bVisible = this.Factory.ExcelApplication.Visible = true;
                 }
 
                 // Several sheets are tiled side by side inside the workbook; a single sheet simply
@@ -608,7 +608,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 }
                 else
                 {
-                    ((_Excel._Application)this.Factory.ExcelApplication).ActiveWindow.WindowState = _Excel.XlWindowState.xlMaximized;
+                    this.Factory.ExcelApplication.ActiveWindow.WindowState = _Excel.XlWindowState.xlMaximized;
                 }
 
                 for (int i = 0; i < m_graphTableViews.Count; i++)
