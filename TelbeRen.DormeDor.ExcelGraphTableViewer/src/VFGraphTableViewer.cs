@@ -82,13 +82,13 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
 
                 // A page width of 21.6 cm is converted to points, then the page margins plus
                 // another 2.54 cm are taken off to give the usable chart width.
-                double a4Width = 21.6;
-                a4Width = sheet.Application.CentimetersToPoints(a4Width);
+                double pageWidth = 21.6;
+                pageWidth = sheet.Application.CentimetersToPoints(pageWidth);
                 double marginWidth = sheet.PageSetup.LeftMargin + sheet.PageSetup.RightMargin + sheet.Application.CentimetersToPoints(2.54);
-                int chartArea_4Width = (int)(a4Width - marginWidth);
+                int chartAreaWidth = (int)(pageWidth - marginWidth);
                 // Height is width divided by the square root of two, the ISO paper aspect ratio;
                 // for example a width of 500 points gives a height of 353.
-                Rectangle rect = new Rectangle(0, 0, chartArea_4Width, (int)(chartArea_4Width / Math.Sqrt(2.0)));
+                Rectangle rect = new Rectangle(0, 0, chartAreaWidth, (int)(chartAreaWidth / Math.Sqrt(2.0)));
 
                 m_windowPosition = rect;
             }
