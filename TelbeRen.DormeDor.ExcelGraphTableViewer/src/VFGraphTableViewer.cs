@@ -88,9 +88,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 int chartAreaWidth = (int)(pageWidth - marginWidth);
                 // Height is width divided by the square root of two, the ISO paper aspect ratio;
                 // for example a width of 500 points gives a height of 353.
-                Rectangle rect = new Rectangle(0, 0, chartAreaWidth, (int)(chartAreaWidth / Math.Sqrt(2.0)));
-
-                m_windowPosition = rect;
+                m_windowPosition = new Rectangle(0, 0, chartAreaWidth, (int)(chartAreaWidth / Math.Sqrt(2.0)));
             }
             catch (System.Exception ex)
             {
