@@ -529,7 +529,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 // they are turned back on afterwards, also when SaveAs fails.
                 this.Factory.ExcelApplication.DisplayAlerts = false;
 
-                _Excel.XlFileFormat extraFormat = this.Factory.ExcelApplication.DefaultSaveFormat;
+                _Excel.XlFileFormat fileFormat = this.Factory.ExcelApplication.DefaultSaveFormat;
 
                 FileInfo fileInfo = new FileInfo(fileName);
 
@@ -538,20 +538,20 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 if (fileInfo.Extension == "")
                 {
                     fileName += ".xls";
-                    extraFormat = _Excel.XlFileFormat.xlWorkbookNormal;
+                    fileFormat = _Excel.XlFileFormat.xlWorkbookNormal;
                 }
                 else if (fileInfo.Extension == ".xls")
                 {
-                    extraFormat = _Excel.XlFileFormat.xlWorkbookNormal;
+                    fileFormat = _Excel.XlFileFormat.xlWorkbookNormal;
                 }
                 else if (fileInfo.Extension == ".xlsx")
                 {
-                    extraFormat = _Excel.XlFileFormat.xlOpenXMLWorkbook;
+                    fileFormat = _Excel.XlFileFormat.xlOpenXMLWorkbook;
                 }
 
                 // SaveAs is called with no password, without read-only recommendation and with
                 // access mode unchanged; the final true requests local language settings.
-                m_oWorkbook.SaveAs(fileName, extraFormat, Missing.Value,
+                m_oWorkbook.SaveAs(fileName, fileFormat, Missing.Value,
                     Missing.Value, false, false, _Excel.XlSaveAsAccessMode.xlNoChange,
                 Missing.Value, false, Missing.Value, Missing.Value, true);
 
