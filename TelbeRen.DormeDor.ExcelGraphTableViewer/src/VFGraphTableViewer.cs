@@ -76,21 +76,19 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 // Screen updating is switched off on the shared factory flag as well as on Excel,
                 // so LoadViewer can later see it is off and turn it back on.
                 VFGraphTableViewerFactory.m_bScreenUpdating = false;
-                ((_Excel._Application)this.Factory.ExcelApplication).ScreenUpdating = VFGraphTableViewerFactory.m_bScreenUpdating;
+                this.Factory.ExcelApplication.ScreenUpdating = VFGraphTableViewerFactory.m_bScreenUpdating;
 
                 _Excel._Worksheet sheet = (_Excel._Worksheet)this.Workbook.ActiveSheet;
 
                 // A page width of 21.6 cm is converted to points, then the page margins plus
                 // another 2.54 cm are taken off to give the usable chart width.
-                double a4Width = 21.6;
-                a4Width = ((_Excel._Application)sheet.Application).CentimetersToPoints(a4Width);
-                double marginWidth = sheet.PageSetup.LeftMargin + sheet.PageSetup.RightMargin + ((_Excel._Application)sheet.Application).CentimetersToPoints(2.54);
-                int chartArea_4Width = (int)(a4Width - marginWidth);
+                double pageWidth = 21.6;
+                pageWidth = sheet.Application.CentimetersToPoints(pageWidth);
+                double marginWidth = sheet.PageSetup.LeftMargin + sheet.PageSetup.RightMargin + sheet.Application.CentimetersToPoints(2.54);
+                int chartAreaWidth = (int)(pageWidth - marginWidth);
                 // Height is width divided by the square root of two, the ISO paper aspect ratio;
                 // for example a width of 500 points gives a height of 353.
-                Rectangle rect = new Rectangle(0, 0, chartArea_4Width, (int)(chartArea_4Width / Math.Sqrt(2.0)));
-
-                m_windowPosition = rect;
+                m_windowPosition = new Rectangle(0, 0, chartAreaWidth, (int)(chartAreaWidth / Math.Sqrt(2.0)));
             }
             catch (System.Exception ex)
             {
@@ -361,7 +359,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
 
                 if (m_bVisible == false)
                 {
-                    m_bVisible = ((_Excel._Application)this.Factory.ExcelApplication).Visible = true;
+                    m_bVisible = this.Factory.ExcelApplication.Visible = true;
                 }
 
                 if (TileWindows())
@@ -375,14 +373,14 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
             }
             else
             {
-                m_bVisible = ((_Excel._Application)this.Factory.ExcelApplication).Visible = true;
+                m_bVisible = this.Factory.ExcelApplication.Visible = true;
             }
 
             // In offline mode alerts are turned off and automation is released right after
             // showing, leaving the visible Excel to the user while the interface is dropped.
             if (OfflineMode)
             {
-                ((_Excel._Application)this.Factory.ExcelApplication).DisplayAlerts = false;
+                this.Factory.ExcelApplication.DisplayAlerts = false;
                 this.Factory.CleanupExcelAutomation(false);
             }
 
@@ -403,7 +401,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
 
             if (m_bVisible)
             {
-                m_bVisible = ((_Excel._Application)this.Factory.ExcelApplication).Visible = false;
+                m_bVisible = this.Factory.ExcelApplication.Visible = false;
             }
 
             return true;
@@ -432,11 +430,11 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 // clears that mark, so repeated Close calls do little.
                 if (WorkbookAlive)
                 {
-                    Trace.WriteLine(string.Format("Closing viewer {0}", ((_Excel._Application)this.Factory.ExcelApplication).Caption));
+                    Trace.WriteLine(string.Format("Closing viewer {0}", this.Factory.ExcelApplication.Caption));
 
                     if (m_bVisible)
                     {
-                        m_bVisible = ((_Excel._Application)this.Factory.ExcelApplication).Visible = false;
+                        m_bVisible = this.Factory.ExcelApplication.Visible = false;
                     }
 
                     if (m_oWorkbook != null)
@@ -531,7 +529,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 // they are turned back on afterwards, also when SaveAs fails.
                 this.Factory.ExcelApplication.DisplayAlerts = false;
 
-                _Excel.XlFileFormat extraFormat = this.Factory.ExcelApplication.DefaultSaveFormat;
+                _Excel.XlFileFormat fileFormat = this.Factory.ExcelApplication.DefaultSaveFormat;
 
                 FileInfo fileInfo = new FileInfo(fileName);
 
@@ -540,20 +538,20 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 if (fileInfo.Extension == "")
                 {
                     fileName += ".xls";
-                    extraFormat = _Excel.XlFileFormat.xlWorkbookNormal;
+                    fileFormat = _Excel.XlFileFormat.xlWorkbookNormal;
                 }
                 else if (fileInfo.Extension == ".xls")
                 {
-                    extraFormat = _Excel.XlFileFormat.xlWorkbookNormal;
+                    fileFormat = _Excel.XlFileFormat.xlWorkbookNormal;
                 }
                 else if (fileInfo.Extension == ".xlsx")
                 {
-                    extraFormat = _Excel.XlFileFormat.xlOpenXMLWorkbook;
+                    fileFormat = _Excel.XlFileFormat.xlOpenXMLWorkbook;
                 }
 
                 // SaveAs is called with no password, without read-only recommendation and with
                 // access mode unchanged; the final true requests local language settings.
-                m_oWorkbook.SaveAs(fileName, extraFormat, Missing.Value,
+                m_oWorkbook.SaveAs(fileName, fileFormat, Missing.Value,
                     Missing.Value, false, false, _Excel.XlSaveAsAccessMode.xlNoChange,
                 Missing.Value, false, Missing.Value, Missing.Value, true);
 
@@ -596,7 +594,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
  
                 if (m_bVisible == false)
                 {
-                    m_bVisible = ((_Excel._Application)this.Factory.ExcelApplication).Visible = true;
+                    m_bVisible = this.Factory.ExcelApplication.Visible = true;
                 }
 
                 // Several sheets are tiled side by side inside the workbook; a single sheet simply
@@ -608,7 +606,7 @@ namespace TelbeRen.DormeDor.ExcelGraphTableViewer
                 }
                 else
                 {
-                    ((_Excel._Application)this.Factory.ExcelApplication).ActiveWindow.WindowState = _Excel.XlWindowState.xlMaximized;
+                    this.Factory.ExcelApplication.ActiveWindow.WindowState = _Excel.XlWindowState.xlMaximized;
                 }
 
                 for (int i = 0; i < m_graphTableViews.Count; i++)
