@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Markup;
 using TelbeRen.DormeDor.Base;
 
 namespace TelbeRen.FrameGeneratorWpfBase.Views
@@ -11,7 +10,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views
     {
         public AboutView()
         {
-            ((IComponentConnector)this).InitializeComponent();
+            InitializeComponent();
             DataContext = new { ProgramInformation.Name, ProgramInformation.Version };
         }
     }

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Windows.Controls;
-using System.Windows.Markup;
 using TelbeRen.FrameGeneratorWpfBase.Avalon.Events;
 using TelbeRen.FrameGeneratorWpfBase.Avalon.Interfaces;
 using Xceed.Wpf.AvalonDock.Layout.Serialization;
@@ -17,7 +16,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views
     {
         public DebugToolMainView()
         {
-            ((IComponentConnector)this).InitializeComponent();
+            InitializeComponent();
 
             // Both events hold their subscribers weakly; the view is kept alive by its region.
             SynchronousEvent<SaveLayoutEventArgs>.Instance.Subscribe(OnSaveLayout);

@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Markup;
 
 namespace TelbeRen.FrameGeneratorWpfBase.Views
 {
@@ -12,9 +11,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views
     {
         public LaunchWindow()
         {
-            // InitializeComponent is generated from the XAML; called through the interface that the
-            // generated half implements, so this file also compiles on its own.
-            ((IComponentConnector)this).InitializeComponent();
+            InitializeComponent();
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using System.Windows.Markup;
 
 namespace TelbeRen.FrameGeneratorWpfBase.Views
 {
@@ -10,7 +9,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views
     {
         public LogView()
         {
-            ((IComponentConnector)this).InitializeComponent();
+            InitializeComponent();
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using System.Windows.Markup;
 
 namespace TelbeRen.FrameGeneratorWpfBase.Views
 {
@@ -11,7 +10,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views
     {
         public MessageBoxesView()
         {
-            ((IComponentConnector)this).InitializeComponent();
+            InitializeComponent();
         }
     }
 }
