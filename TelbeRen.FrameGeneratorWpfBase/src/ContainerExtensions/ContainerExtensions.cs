@@ -126,9 +126,9 @@ namespace TelbeRen.FrameGeneratorWpfBase.ContainerExtensions
 		/// Each call registers a new list factory, so calling it again replaces the earlier one and
 		/// only the last set of types is listed.
 		/// </summary>
-		private static void RegisterPropertiesInternal(this IContainerRegistry containerRegistry, params Type[] ifgp)
+		private static void RegisterPropertiesInternal(this IContainerRegistry containerRegistry, params Type[] propertyTypes)
 		{
-			foreach (Type properties in ifgp)
+			foreach (Type properties in propertyTypes)
 			{
 				// Singleton registration makes the list factory and any other resolver share the
 				// same instance of each tool.
@@ -144,7 +144,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ContainerExtensions
 				container =>
 				{
 					List<IDebugToolViewModel> list = new List<IDebugToolViewModel>();
-					foreach (Type properties in ifgp)
+					foreach (Type properties in propertyTypes)
 					{
 						list.Add((IDebugToolViewModel)unityContainer.Resolve(properties));
 					}
@@ -157,9 +157,9 @@ namespace TelbeRen.FrameGeneratorWpfBase.ContainerExtensions
 		/// Unlike RegisterProperties, this calls InitializeGUI on each tool while the list is
 		/// resolved, and it drops any tool that fails.
 		/// </summary>
-		public static void RegisterFloatingProperties(this IContainerRegistry containerRegistry, params Type[] ifgp)
+		public static void RegisterFloatingProperties(this IContainerRegistry containerRegistry, params Type[] propertyTypes)
 		{
-			foreach (Type properties in ifgp)
+			foreach (Type properties in propertyTypes)
 			{
 				containerRegistry.RegisterSingleton(properties);
 			}
@@ -173,10 +173,10 @@ namespace TelbeRen.FrameGeneratorWpfBase.ContainerExtensions
 				container =>
 				{
 					List<IDebugToolViewModel> list = new List<IDebugToolViewModel>();
-					foreach (Type properties in ifgp)
+					foreach (Type properties in propertyTypes)
 					{
 						// One failing tab is logged and left out instead of aborting the resolve,
-						// so the list can come back shorter than ifgp, or empty.
+						// so the list can come back shorter than propertyTypes, or empty.
 						try
 						{
 							IDebugToolViewModel debugToolViewModel = (IDebugToolViewModel)unityContainer.Resolve(properties);
