@@ -197,10 +197,10 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
             {
                 // The Current file is used when present; otherwise this falls back to the Default
                 // file.
-                string xmlLayout = (Path.Combine(mParent.DirAppData, LayoutCurrentFileName) + '.' + LayoutConfigExtension);
-                if (File.Exists(xmlLayout))
+                string layoutFileName = (Path.Combine(mParent.DirAppData, LayoutCurrentFileName) + '.' + LayoutConfigExtension);
+                if (File.Exists(layoutFileName))
                 {
-                    Load(xmlLayout);
+                    Load(layoutFileName);
                 }
                 else
                 {

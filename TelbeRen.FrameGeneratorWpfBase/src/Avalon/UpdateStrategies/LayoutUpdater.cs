@@ -26,9 +26,9 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon.UpdateStrategies
         /// </summary>
         public bool BeforeInsertDocument(LayoutRoot layout, LayoutDocument anchorableToShow, ILayoutContainer destinationContainer)
         {
-            var bFloatContainer = destinationContainer?.FindParent<LayoutFloatingWindow>();
+            var floatingWindow = destinationContainer?.FindParent<LayoutFloatingWindow>();
 
-            if (bFloatContainer == null)
+            if (floatingWindow == null)
             {
                 var panes = layout.Descendents().OfType<LayoutDocumentPane>();
                 var firstPane = panes.FirstOrDefault();

@@ -83,8 +83,8 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels.Documents
         public override void PostReset()
         {
             // Reset only rewrites lanes already in the dictionary; it never adds missing ones.
-            LaneDelay defaultLevels = new LaneDelay(0);
-            LaneDelays.Keys.ToList().ForEach(lane => { LaneDelays[lane] = defaultLevels; });
+            LaneDelay defaultDelay = new LaneDelay(0);
+            LaneDelays.Keys.ToList().ForEach(lane => { LaneDelays[lane] = defaultDelay; });
         }
 
         public override void PostLoad()
