@@ -8,9 +8,9 @@ namespace TelbeRen.FrameGeneratorWpfBase.Events.ApplicationEvents
 	/// Carries no payload; the type arguments alone pick an event and state pair, so each pair is a
 	/// separate event.
 	/// </summary>
-	public class ApplicationEvent<AppEvent, AppState> : PubSubEvent
-		where AppEvent : IApplicationEvent
-		where AppState : IApplicationState
+	public class ApplicationEvent<TEvent, TState> : PubSubEvent
+		where TEvent : IApplicationEvent
+		where TState : IApplicationState
 	{
 	}
 }
