@@ -136,7 +136,7 @@ namespace TelbeRen.FrameGeneratorWpfBase
 			Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() => { Container.Resolve<IEventAggregator>().GetEvent<WpfUtilities.Events.CloseSplashEvent>().Publish(); }));
 
 			WaitForCreation = new AutoResetEvent(false);
-			var splahThread = new Thread(() =>
+			var splashThread = new Thread(() =>
 			{
 				Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() =>
 				{
@@ -155,10 +155,10 @@ namespace TelbeRen.FrameGeneratorWpfBase
 			});
 
 			//Name of splash thread
-			splahThread.Name = "Splash Thread";
-			splahThread.IsBackground = true;
-			splahThread.SetApartmentState(ApartmentState.STA);
-			splahThread.Start();
+			splashThread.Name = "Splash Thread";
+			splashThread.IsBackground = true;
+			splashThread.SetApartmentState(ApartmentState.STA);
+			splashThread.Start();
 
 			// Blocks the caller until the splash has been shown.
 			WaitForCreation.WaitOne();

@@ -57,7 +57,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
 
             // Runs on every layout change and layout pass, so floating windows created after this
             // call are also released.
-            EventHandler eventHandler = (obj, ev) => { FloatIndipendently(dockingManager); };
+            EventHandler eventHandler = (obj, ev) => { FloatIndependently(dockingManager); };
             dockingManager.LayoutChanged += eventHandler;
             dockingManager.LayoutUpdated += eventHandler;
 
@@ -78,7 +78,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
                 manager.FloatingWindows.ToList().ForEach(floatingWindow => floatingWindow.IsEnabled = manager.IsEnabled);
         }
 
-        static private void FloatIndipendently(object sender)
+        static private void FloatIndependently(object sender)
         {
             DockingManager? manager = sender as DockingManager;
             if (manager != null)

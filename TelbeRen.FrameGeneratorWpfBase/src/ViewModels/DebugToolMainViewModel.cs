@@ -59,7 +59,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
         private CancellationTokenSource m_CancellationTokenSource;
 
         private readonly IRegionManager RegionManager;
-        private readonly IEventAggregator EventAggregrator;
+        private readonly IEventAggregator EventAggregator;
 
         private IApplicationCommands m_ApplicationCommands;
         public IApplicationCommands ApplicationCommands
@@ -207,7 +207,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
             ADLayout = new AvalonDockLayoutViewModel(this);
 
             RegionManager = regionManager;
-            EventAggregrator = ea;
+            EventAggregator = ea;
             m_ApplicationCommands = ac;
 
             Logger = logger;
@@ -469,7 +469,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
             // below is still published.
             try
             {
-                EventAggregrator.GetEvent<AbortRequestedEvent>().Publish();
+                EventAggregator.GetEvent<AbortRequestedEvent>().Publish();
             }
             catch (Exception ex)
             {
@@ -484,7 +484,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
 
         private void PublishApplicationEvent<T1, T2>() where T1 : IApplicationEvent where T2 : IApplicationState
         {
-            EventAggregrator.GetEvent<ApplicationEvent<T1, T2>>().Publish();
+            EventAggregator.GetEvent<ApplicationEvent<T1, T2>>().Publish();
         }
 
         private void OnApplyTaskStarting()

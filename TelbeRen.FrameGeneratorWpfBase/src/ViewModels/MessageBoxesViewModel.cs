@@ -19,7 +19,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
         private ObservableCollection<IMessageStrip> m_Checks = new ObservableCollection<IMessageStrip>();
         private readonly Dictionary<MessageStripAction, Action> Actions = new Dictionary<MessageStripAction, Action>();
 
-        private readonly Dictionary<MessageStripAction, List<IMessageStrip>> MessageStripes =
+        private readonly Dictionary<MessageStripAction, List<IMessageStrip>> MessageStrips =
             new Dictionary<MessageStripAction, List<IMessageStrip>>();
 
         #endregion Fields
@@ -66,13 +66,13 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
         /// </summary>
         public void Add(MessageStripAction messageStripAction, IMessageStrip messageStrip)
         {
-            if (MessageStripes.ContainsKey(messageStripAction))
+            if (MessageStrips.ContainsKey(messageStripAction))
             {
-                MessageStripes[messageStripAction].Add(messageStrip);
+                MessageStrips[messageStripAction].Add(messageStrip);
             }
             else
             {
-                MessageStripes.Add(messageStripAction, new List<IMessageStrip> {messageStrip}
+                MessageStrips.Add(messageStripAction, new List<IMessageStrip> {messageStrip}
                 );
             }
         }
@@ -92,7 +92,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
             Checks.Clear();
             // A key matches when it contains all bits of the requested action. The default None
             // matches every key, so it checks all strips.
-            Checks.AddRange(MessageStripes
+            Checks.AddRange(MessageStrips
                 .Where(mbKvp => mbKvp.Key.HasFlag(messageStripAction))
                 .Select(t => t.Value).SelectMany(list => list)
                 .Where(mb => !mb.CanContinue())
@@ -107,7 +107,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
         {
             // The strip is removed from every list whose key contains the given flags, not just
             // the exact key.
-            foreach (var s in MessageStripes.Where(t => t.Key.HasFlag(messageStripAction)))
+            foreach (var s in MessageStrips.Where(t => t.Key.HasFlag(messageStripAction)))
             {
                 s.Value.Remove(messageStrip);
             }
