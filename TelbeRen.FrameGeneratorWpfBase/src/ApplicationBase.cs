@@ -189,7 +189,6 @@ namespace TelbeRen.FrameGeneratorWpfBase
 			informationCollector.SaveInformationToFiles(informationDirectory, e.Exception, desktopInformation);
 
 			// Show exception
-			var exceptionMessage = e.Exception.ToString();
 			var exceptionDialog = new VFExceptionDialog(desktopInformation);
 			exceptionDialog.ShowDialog();
 		}

@@ -27,8 +27,7 @@ namespace TelbeRen.FrameGeneratorWpfBase
 			get
 			{
 				// Unlike Settings, this folder is not created here.
-				var path = VFDirectories.Pattern(ProgramInformation.Standard);
-				return path;
+				return VFDirectories.Pattern(ProgramInformation.Standard);
 			}
 		}
 	}

@@ -36,9 +36,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
         /// </summary>
         public void SaveLayout()
         {
-            System.Windows.Forms.SaveFileDialog dlg = new() { Filter = "Layout Files (*." + LayoutConfigExtension + ")|*." + LayoutConfigExtension + "|All Files (*.*)|*.*" };
-
-            using (System.Windows.Forms.SaveFileDialog dialog = dlg)
+            using (System.Windows.Forms.SaveFileDialog dialog = new() { Filter = "Layout Files (*." + LayoutConfigExtension + ")|*." + LayoutConfigExtension + "|All Files (*.*)|*.*" })
             {
                 if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
@@ -50,8 +48,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
 
         public void LoadLayout()
         {
-            System.Windows.Forms.OpenFileDialog dlg = new() { Filter = "Layout Files (*." + LayoutConfigExtension + ")|*." + LayoutConfigExtension + "|All Files (*.*)|*.*" };
-            using (System.Windows.Forms.OpenFileDialog dialog = dlg)
+            using (System.Windows.Forms.OpenFileDialog dialog = new() { Filter = "Layout Files (*." + LayoutConfigExtension + ")|*." + LayoutConfigExtension + "|All Files (*.*)|*.*" })
             {
                 if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {

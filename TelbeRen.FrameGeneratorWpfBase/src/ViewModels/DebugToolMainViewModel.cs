@@ -138,9 +138,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
 
         private static Action SetActionMouseWait(bool value)
         {
-            var action = new Action(() => { Mouse.OverrideCursor = (value == true) ? Cursors.Wait : (null); });
-
-            return action;
+            return new Action(() => { Mouse.OverrideCursor = (value == true) ? Cursors.Wait : (null); });
         }
 
         public string DirAppData => SupportDirectories.Settings;
@@ -556,8 +554,6 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
 
         private void BuildSettingsList(bool reportsProgress)
         {
-           double progress = 0;
-
             foreach (var prop in _propertiesList)
             {
                 if (reportsProgress)
@@ -568,8 +564,6 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
                 }
 
                 SettingsList.Add(prop.SettingsList);
-              
-                progress += ProgressStep;
             }
 
             if (reportsProgress)

@@ -403,8 +403,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels.Connections
 			// same effect.
 			genericConnectionInfo = BuildConnectionInfo();
 			var connectionSetup = _ConnectionManager.GetConnectionSetup(genericConnectionInfo);
-			var pic = connectionSetup.Picture;
-			DisplayedImage = pic.BitmapToImageSource();
+			DisplayedImage = connectionSetup.Picture.BitmapToImageSource();
 		}
 
 		/// <summary>
