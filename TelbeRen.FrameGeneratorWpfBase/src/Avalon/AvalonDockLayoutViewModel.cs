@@ -279,7 +279,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
         #region save docking manager layout
         private void SaveDockingManagerLayout(string xmlLayout)
         {
-            string xmlfilename = (Path.Combine(mParent.DirAppData, LayoutCurrentFileName) + '.' + LayoutConfigExtension); ;
+            string xmlfilename = (Path.Combine(mParent.DirAppData, LayoutCurrentFileName) + '.' + LayoutConfigExtension);
             this.SaveDockingManagerLayout(xmlLayout, xmlfilename);
         }
 

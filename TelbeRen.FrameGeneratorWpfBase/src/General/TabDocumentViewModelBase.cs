@@ -43,7 +43,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.General
 		#endregion
 
 		#region Properties
-																	/// <summary>
+		/// <summary>
 		/// Returns or sets if the Tabview is enabled or not
 		/// </summary>
 		public bool IsEnabled
