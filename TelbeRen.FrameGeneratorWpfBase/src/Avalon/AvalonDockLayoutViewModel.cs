@@ -36,9 +36,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
         /// </summary>
         public void SaveLayout()
         {
-            System.Windows.Forms.SaveFileDialog dlg = new() { Filter = "Layout Files (*." + LayoutConfigExtension + ")|*." + LayoutConfigExtension + "|All Files (*.*)|*.*" };
-
-            using (System.Windows.Forms.SaveFileDialog dialog = dlg)
+            using (System.Windows.Forms.SaveFileDialog dialog = new() { Filter = "Layout Files (*." + LayoutConfigExtension + ")|*." + LayoutConfigExtension + "|All Files (*.*)|*.*" })
             {
                 if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
@@ -50,8 +48,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
 
         public void LoadLayout()
         {
-            System.Windows.Forms.OpenFileDialog dlg = new() { Filter = "Layout Files (*." + LayoutConfigExtension + ")|*." + LayoutConfigExtension + "|All Files (*.*)|*.*" };
-            using (System.Windows.Forms.OpenFileDialog dialog = dlg)
+            using (System.Windows.Forms.OpenFileDialog dialog = new() { Filter = "Layout Files (*." + LayoutConfigExtension + ")|*." + LayoutConfigExtension + "|All Files (*.*)|*.*" })
             {
                 if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
@@ -197,10 +194,10 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
             {
                 // The Current file is used when present; otherwise this falls back to the Default
                 // file.
-                string xmlLayout = (Path.Combine(mParent.DirAppData, LayoutCurrentFileName) + '.' + LayoutConfigExtension);
-                if (File.Exists(xmlLayout))
+                string layoutFileName = (Path.Combine(mParent.DirAppData, LayoutCurrentFileName) + '.' + LayoutConfigExtension);
+                if (File.Exists(layoutFileName))
                 {
-                    Load(xmlLayout);
+                    Load(layoutFileName);
                 }
                 else
                 {
@@ -282,7 +279,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
         #region save docking manager layout
         private void SaveDockingManagerLayout(string xmlLayout)
         {
-            string xmlfilename = (Path.Combine(mParent.DirAppData, LayoutCurrentFileName) + '.' + LayoutConfigExtension); ;
+            string xmlfilename = (Path.Combine(mParent.DirAppData, LayoutCurrentFileName) + '.' + LayoutConfigExtension);
             this.SaveDockingManagerLayout(xmlLayout, xmlfilename);
         }
 

@@ -59,7 +59,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
         private CancellationTokenSource m_CancellationTokenSource;
 
         private readonly IRegionManager RegionManager;
-        private readonly IEventAggregator EventAggregrator;
+        private readonly IEventAggregator EventAggregator;
 
         private IApplicationCommands m_ApplicationCommands;
         public IApplicationCommands ApplicationCommands
@@ -138,9 +138,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
 
         private static Action SetActionMouseWait(bool value)
         {
-            var action = new Action(() => { Mouse.OverrideCursor = (value == true) ? Cursors.Wait : (null); });
-
-            return action;
+            return new Action(() => { Mouse.OverrideCursor = (value == true) ? Cursors.Wait : (null); });
         }
 
         public string DirAppData => SupportDirectories.Settings;
@@ -207,7 +205,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
             ADLayout = new AvalonDockLayoutViewModel(this);
 
             RegionManager = regionManager;
-            EventAggregrator = ea;
+            EventAggregator = ea;
             m_ApplicationCommands = ac;
 
             Logger = logger;
@@ -469,7 +467,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
             // below is still published.
             try
             {
-                EventAggregrator.GetEvent<AbortRequestedEvent>().Publish();
+                EventAggregator.GetEvent<AbortRequestedEvent>().Publish();
             }
             catch (Exception ex)
             {
@@ -484,7 +482,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
 
         private void PublishApplicationEvent<T1, T2>() where T1 : IApplicationEvent where T2 : IApplicationState
         {
-            EventAggregrator.GetEvent<ApplicationEvent<T1, T2>>().Publish();
+            EventAggregator.GetEvent<ApplicationEvent<T1, T2>>().Publish();
         }
 
         private void OnApplyTaskStarting()
@@ -556,8 +554,6 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
 
         private void BuildSettingsList(bool reportsProgress)
         {
-           double progress = 0;
-
             foreach (var prop in _propertiesList)
             {
                 if (reportsProgress)
@@ -568,8 +564,6 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels
                 }
 
                 SettingsList.Add(prop.SettingsList);
-              
-                progress += ProgressStep;
             }
 
             if (reportsProgress)
