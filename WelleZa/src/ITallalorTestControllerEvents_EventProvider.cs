@@ -16,7 +16,7 @@ namespace WelleZa
             // Asks the container for the connection point of the event interface named by this
             // GUID.
             m_ConnectionPointContainer.FindConnectionPoint(ref guid, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
 
             // Created only together with the connection point, so the list exists exactly while a
             // connection point is cached.
