@@ -62,11 +62,11 @@ namespace WelleZa
             }
         }
 
-        public void ApplicationStartup(string applicationName)
+        public void ApplicationStartup(string startupMessage)
         {
             if (m_ApplicationStartupDelegate != null)
             {
-                m_ApplicationStartupDelegate.Invoke(applicationName);
+                m_ApplicationStartupDelegate.Invoke(startupMessage);
                 return;
             }
         }
