@@ -3,9 +3,8 @@ namespace WelleZa
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Per-session interface, reached through GetSessionInterface on the manager. It follows the
-    /// same dual, dispatchable type-library binding and the same rule of redeclaring the inherited
-    /// members first.
+    /// Per-session interface, reached through GetSessionInterface on the manager. Like the manager's
+    /// IWelleZaManager, it is dual and dispatchable and redeclares the inherited members first.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("07DACDD2-ABA5-11D5-867C-0010B5484553")]
