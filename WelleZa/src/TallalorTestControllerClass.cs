@@ -4,7 +4,7 @@ namespace WelleZa
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("953033AC-6772-11D2-8031-0060B067166F")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     public partial class TallalorTestControllerClass : ITallalorTestController, TallalorTestController, WelleZa.ITallalorTestControllerEvents_Event
     {
         /// <summary>

@@ -4,7 +4,7 @@ namespace WelleZa
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("3F11317C-4BEA-11D2-8AE1-0060B067A57C")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     public partial class TallalorTestSessionClass : WelleZa.ITallalorTestSession, TallalorTestSession, WelleZa.ITallalorTestSessionEvents_Event, WelleZa.ITallalorSaveRestoreEvents_Event
     {
         /// <summary>
