@@ -31,7 +31,7 @@ namespace TaldeTec
 			Guid iid;
 			iid = new Guid(new byte[16]{115, 172, 77, 153, 233, 72, 210, 17, 138, 223, 0, 96, 176, 103, 165, 124});
 			m_ConnectionPointContainer.FindConnectionPoint(ref  iid, out connectionPoint);
-			m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+			m_ConnectionPoint = connectionPoint;
 			m_aEventSinkHelpers = new ArrayList();
 		}
 		public void add_SystemStateChanged(ITallalorModuleManagerEvents_SystemStateChangedEventHandler value)

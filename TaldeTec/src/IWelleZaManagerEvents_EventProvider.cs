@@ -24,7 +24,7 @@ namespace TaldeTec
 			Guid iid;
 			iid = new Guid(new byte[16]{27, 242, 222, 167, 161, 81, 210, 17, 138, 226, 0, 96, 176, 103, 165, 124});
 			m_ConnectionPointContainer.FindConnectionPoint(ref  iid, out connectionPoint);
-			m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+			m_ConnectionPoint = connectionPoint;
 			m_aEventSinkHelpers = new ArrayList();
 		}
 		/// <summary>
