@@ -82,7 +82,7 @@ namespace TaldeTec
 							// equality compares target and method, so a freshly built delegate for
 							// the same method on the same target still matches. Helpers with a
 							// null delegate for this event are skipped.
-							if (sinkHelper.m_SystemStateChangedDelegate != null && sinkHelper.m_SystemStateChangedDelegate.Equals( value) == true)
+							if (sinkHelper.m_SystemStateChangedDelegate != null && sinkHelper.m_SystemStateChangedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -145,7 +145,7 @@ namespace TaldeTec
 						{
 							ITallalorModuleManagerEvents_SinkHelper sinkHelper;
 							sinkHelper = (ITallalorModuleManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
-							if (sinkHelper.m_ModuleStateChangedDelegate != null && sinkHelper.m_ModuleStateChangedDelegate.Equals(value) == true)
+							if (sinkHelper.m_ModuleStateChangedDelegate != null && sinkHelper.m_ModuleStateChangedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);

@@ -69,7 +69,7 @@ namespace TaldeTec
 						{
 							IWelleZaManagerEvents_SinkHelper sinkHelper;
 							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
-							if (sinkHelper.m_SessionOpenedDelegate != null && sinkHelper.m_SessionOpenedDelegate.Equals(value) == true)
+							if (sinkHelper.m_SessionOpenedDelegate != null && sinkHelper.m_SessionOpenedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -125,7 +125,7 @@ namespace TaldeTec
 						{
 							IWelleZaManagerEvents_SinkHelper sinkHelper;
 							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
-							if (sinkHelper.m_SessionClosedDelegate != null && sinkHelper.m_SessionClosedDelegate.Equals(value) == true)
+							if (sinkHelper.m_SessionClosedDelegate != null && sinkHelper.m_SessionClosedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -181,7 +181,7 @@ namespace TaldeTec
 						{
 							IWelleZaManagerEvents_SinkHelper sinkHelper;
 							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
-							if (sinkHelper.m_SessionLabelChangedDelegate != null && sinkHelper.m_SessionLabelChangedDelegate.Equals(value) == true)
+							if (sinkHelper.m_SessionLabelChangedDelegate != null && sinkHelper.m_SessionLabelChangedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -237,7 +237,7 @@ namespace TaldeTec
 						{
 							IWelleZaManagerEvents_SinkHelper sinkHelper;
 							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
-							if (sinkHelper.m_SessionManagerBeingDestroyedDelegate != null && sinkHelper.m_SessionManagerBeingDestroyedDelegate.Equals(value) == true)
+							if (sinkHelper.m_SessionManagerBeingDestroyedDelegate != null && sinkHelper.m_SessionManagerBeingDestroyedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -293,7 +293,7 @@ namespace TaldeTec
 						{
 							IWelleZaManagerEvents_SinkHelper sinkHelper;
 							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
-							if (sinkHelper.m_ConnectionDelegate != null && sinkHelper.m_ConnectionDelegate.Equals(value) == true)
+							if (sinkHelper.m_ConnectionDelegate != null && sinkHelper.m_ConnectionDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -349,7 +349,7 @@ namespace TaldeTec
 						{
 							IWelleZaManagerEvents_SinkHelper sinkHelper;
 							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
-							if (sinkHelper.m_SessionDyingDelegate != null && sinkHelper.m_SessionDyingDelegate.Equals(value) == true)
+							if (sinkHelper.m_SessionDyingDelegate != null && sinkHelper.m_SessionDyingDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -405,7 +405,7 @@ namespace TaldeTec
 						{
 							IWelleZaManagerEvents_SinkHelper sinkHelper;
 							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
-							if (sinkHelper.m_MaxGuiConnectionsChangedDelegate != null && sinkHelper.m_MaxGuiConnectionsChangedDelegate.Equals(value) == true)
+							if (sinkHelper.m_MaxGuiConnectionsChangedDelegate != null && sinkHelper.m_MaxGuiConnectionsChangedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
