@@ -25,9 +25,9 @@ namespace TaldeTec {
                 return;
             }
         }
-        public void ModuleStateChanged( string moduleName,  ETallalorModuleState state) {
+        public void ModuleStateChanged( string serialNumber,  ETallalorModuleState state) {
             if (m_ModuleStateChangedDelegate != null) {
-                m_ModuleStateChangedDelegate(moduleName, state);
+                m_ModuleStateChangedDelegate(serialNumber, state);
                 return;
             }
         }
