@@ -40,9 +40,9 @@ namespace TaldeTec {
                 return;
             }
         }
-        public void Connection( int value) {
+        public void Connection( int handle) {
             if (m_ConnectionDelegate != null) {
-                m_ConnectionDelegate(value);
+                m_ConnectionDelegate(handle);
                 return;
             }
         }
@@ -52,9 +52,9 @@ namespace TaldeTec {
                 return;
             }
         }
-        public void MaxGuiConnectionsChanged( string name,  int maxConnections) {
+        public void MaxGuiConnectionsChanged( string guiType,  int maxConnections) {
             if (m_MaxGuiConnectionsChangedDelegate != null) {
-                m_MaxGuiConnectionsChangedDelegate(name, maxConnections);
+                m_MaxGuiConnectionsChangedDelegate(guiType, maxConnections);
                 return;
             }
         }
