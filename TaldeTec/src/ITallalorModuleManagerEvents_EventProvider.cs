@@ -28,8 +28,7 @@ namespace TaldeTec
 		private void Init()
 		{
 			IConnectionPoint connectionPoint = null;
-			Guid iid;
-			iid = new Guid(new byte[16]{115, 172, 77, 153, 233, 72, 210, 17, 138, 223, 0, 96, 176, 103, 165, 124});
+			Guid iid = new Guid(new byte[16]{115, 172, 77, 153, 233, 72, 210, 17, 138, 223, 0, 96, 176, 103, 165, 124});
 			m_ConnectionPointContainer.FindConnectionPoint(ref  iid, out connectionPoint);
 			m_ConnectionPoint = connectionPoint;
 			m_aEventSinkHelpers = new ArrayList();
@@ -45,10 +44,8 @@ namespace TaldeTec
 				{
 					Init();
 				}
-				ITallalorModuleManagerEvents_SinkHelper sinkHelper;
-				sinkHelper = new ITallalorModuleManagerEvents_SinkHelper();
-				int cookie;
-				cookie = default(int);
+				ITallalorModuleManagerEvents_SinkHelper sinkHelper = new ITallalorModuleManagerEvents_SinkHelper();
+				int cookie = 0;
 				// Each handler gets its own sink and its own Advise call, so the source holds one
 				// connection per subscribed handler. The cookie identifies that connection and is
 				// the only thing remove can pass to Unadvise.
@@ -67,16 +64,13 @@ namespace TaldeTec
 				// was never added.
 				if (m_aEventSinkHelpers != null)
 				{
-					int count;
-					count = m_aEventSinkHelpers.Count;
-					int index;
-					index = 0;
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
 					if (0 < count)
 					{
 						do
 						{
-							ITallalorModuleManagerEvents_SinkHelper sinkHelper;
-							sinkHelper = (ITallalorModuleManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							ITallalorModuleManagerEvents_SinkHelper sinkHelper = (ITallalorModuleManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
 							// Only the first helper whose delegate for this event equals value is
 							// removed, so a handler added twice needs two removes. Delegate
 							// equality compares target and method, so a freshly built delegate for
@@ -119,10 +113,8 @@ namespace TaldeTec
 				{
 					Init();
 				}
-				ITallalorModuleManagerEvents_SinkHelper sinkHelper;
-				sinkHelper = new ITallalorModuleManagerEvents_SinkHelper();
-				int cookie;
-				cookie = default(int);
+				ITallalorModuleManagerEvents_SinkHelper sinkHelper = new ITallalorModuleManagerEvents_SinkHelper();
+				int cookie = 0;
 				m_ConnectionPoint.Advise(sinkHelper, out cookie);
 				sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_ModuleStateChangedDelegate = value;
@@ -135,16 +127,13 @@ namespace TaldeTec
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int count;
-					count = m_aEventSinkHelpers.Count;
-					int index;
-					index = 0;
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
 					if (0 < count)
 					{
 						do
 						{
-							ITallalorModuleManagerEvents_SinkHelper sinkHelper;
-							sinkHelper = (ITallalorModuleManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							ITallalorModuleManagerEvents_SinkHelper sinkHelper = (ITallalorModuleManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
 							if (sinkHelper.m_ModuleStateChangedDelegate != null && sinkHelper.m_ModuleStateChangedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);

@@ -21,8 +21,7 @@ namespace TaldeTec
 		private void Init()
 		{
 			IConnectionPoint connectionPoint = null;
-			Guid iid;
-			iid = new Guid(new byte[16]{27, 242, 222, 167, 161, 81, 210, 17, 138, 226, 0, 96, 176, 103, 165, 124});
+			Guid iid = new Guid(new byte[16]{27, 242, 222, 167, 161, 81, 210, 17, 138, 226, 0, 96, 176, 103, 165, 124});
 			m_ConnectionPointContainer.FindConnectionPoint(ref  iid, out connectionPoint);
 			m_ConnectionPoint = connectionPoint;
 			m_aEventSinkHelpers = new ArrayList();
@@ -39,10 +38,8 @@ namespace TaldeTec
 				{
 					Init();
 				}
-				IWelleZaManagerEvents_SinkHelper sinkHelper;
-				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
-				int cookie;
-				cookie = default(int);
+				IWelleZaManagerEvents_SinkHelper sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie = 0;
 				m_ConnectionPoint.Advise(sinkHelper, out cookie);
 				sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_SessionOpenedDelegate = value;
@@ -59,16 +56,13 @@ namespace TaldeTec
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int count;
-					count = m_aEventSinkHelpers.Count;
-					int index;
-					index = 0;
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
 					if (0 < count)
 					{
 						do
 						{
-							IWelleZaManagerEvents_SinkHelper sinkHelper;
-							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							IWelleZaManagerEvents_SinkHelper sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
 							if (sinkHelper.m_SessionOpenedDelegate != null && sinkHelper.m_SessionOpenedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
@@ -99,10 +93,8 @@ namespace TaldeTec
 				{
 					Init();
 				}
-				IWelleZaManagerEvents_SinkHelper sinkHelper;
-				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
-				int cookie;
-				cookie = default(int);
+				IWelleZaManagerEvents_SinkHelper sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie = 0;
 				m_ConnectionPoint.Advise(sinkHelper, out cookie);
 				sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_SessionClosedDelegate = value;
@@ -115,16 +107,13 @@ namespace TaldeTec
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int count;
-					count = m_aEventSinkHelpers.Count;
-					int index;
-					index = 0;
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
 					if (0 < count)
 					{
 						do
 						{
-							IWelleZaManagerEvents_SinkHelper sinkHelper;
-							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							IWelleZaManagerEvents_SinkHelper sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
 							if (sinkHelper.m_SessionClosedDelegate != null && sinkHelper.m_SessionClosedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
@@ -155,10 +144,8 @@ namespace TaldeTec
 				{
 					Init();
 				}
-				IWelleZaManagerEvents_SinkHelper sinkHelper;
-				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
-				int cookie;
-				cookie = default(int);
+				IWelleZaManagerEvents_SinkHelper sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie = 0;
 				m_ConnectionPoint.Advise(sinkHelper, out cookie);
 				sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_SessionLabelChangedDelegate = value;
@@ -171,16 +158,13 @@ namespace TaldeTec
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int count;
-					count = m_aEventSinkHelpers.Count;
-					int index;
-					index = 0;
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
 					if (0 < count)
 					{
 						do
 						{
-							IWelleZaManagerEvents_SinkHelper sinkHelper;
-							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							IWelleZaManagerEvents_SinkHelper sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
 							if (sinkHelper.m_SessionLabelChangedDelegate != null && sinkHelper.m_SessionLabelChangedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
@@ -211,10 +195,8 @@ namespace TaldeTec
 				{
 					Init();
 				}
-				IWelleZaManagerEvents_SinkHelper sinkHelper;
-				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
-				int cookie;
-				cookie = default(int);
+				IWelleZaManagerEvents_SinkHelper sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie = 0;
 				m_ConnectionPoint.Advise(sinkHelper, out cookie);
 				sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_SessionManagerBeingDestroyedDelegate = value;
@@ -227,16 +209,13 @@ namespace TaldeTec
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int count;
-					count = m_aEventSinkHelpers.Count;
-					int index;
-					index = 0;
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
 					if (0 < count)
 					{
 						do
 						{
-							IWelleZaManagerEvents_SinkHelper sinkHelper;
-							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							IWelleZaManagerEvents_SinkHelper sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
 							if (sinkHelper.m_SessionManagerBeingDestroyedDelegate != null && sinkHelper.m_SessionManagerBeingDestroyedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
@@ -267,10 +246,8 @@ namespace TaldeTec
 				{
 					Init();
 				}
-				IWelleZaManagerEvents_SinkHelper sinkHelper;
-				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
-				int cookie;
-				cookie = default(int);
+				IWelleZaManagerEvents_SinkHelper sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie = 0;
 				m_ConnectionPoint.Advise(sinkHelper, out cookie);
 				sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_ConnectionDelegate = value;
@@ -283,16 +260,13 @@ namespace TaldeTec
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int count;
-					count = m_aEventSinkHelpers.Count;
-					int index;
-					index = 0;
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
 					if (0 < count)
 					{
 						do
 						{
-							IWelleZaManagerEvents_SinkHelper sinkHelper;
-							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							IWelleZaManagerEvents_SinkHelper sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
 							if (sinkHelper.m_ConnectionDelegate != null && sinkHelper.m_ConnectionDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
@@ -323,10 +297,8 @@ namespace TaldeTec
 				{
 					Init();
 				}
-				IWelleZaManagerEvents_SinkHelper sinkHelper;
-				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
-				int cookie;
-				cookie = default(int);
+				IWelleZaManagerEvents_SinkHelper sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie = 0;
 				m_ConnectionPoint.Advise(sinkHelper, out cookie);
 				sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_SessionDyingDelegate = value;
@@ -339,16 +311,13 @@ namespace TaldeTec
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int count;
-					count = m_aEventSinkHelpers.Count;
-					int index;
-					index = 0;
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
 					if (0 < count)
 					{
 						do
 						{
-							IWelleZaManagerEvents_SinkHelper sinkHelper;
-							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							IWelleZaManagerEvents_SinkHelper sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
 							if (sinkHelper.m_SessionDyingDelegate != null && sinkHelper.m_SessionDyingDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
@@ -379,10 +348,8 @@ namespace TaldeTec
 				{
 					Init();
 				}
-				IWelleZaManagerEvents_SinkHelper sinkHelper;
-				sinkHelper = new IWelleZaManagerEvents_SinkHelper();
-				int cookie;
-				cookie = default(int);
+				IWelleZaManagerEvents_SinkHelper sinkHelper = new IWelleZaManagerEvents_SinkHelper();
+				int cookie = 0;
 				m_ConnectionPoint.Advise(sinkHelper, out cookie);
 				sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_MaxGuiConnectionsChangedDelegate = value;
@@ -395,16 +362,13 @@ namespace TaldeTec
 			{
 				if (m_aEventSinkHelpers != null)
 				{
-					int count;
-					count = m_aEventSinkHelpers.Count;
-					int index;
-					index = 0;
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
 					if (0 < count)
 					{
 						do
 						{
-							IWelleZaManagerEvents_SinkHelper sinkHelper;
-							sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							IWelleZaManagerEvents_SinkHelper sinkHelper = (IWelleZaManagerEvents_SinkHelper)m_aEventSinkHelpers[index];
 							if (sinkHelper.m_MaxGuiConnectionsChangedDelegate != null && sinkHelper.m_MaxGuiConnectionsChangedDelegate.Equals(value))
 							{
 								m_aEventSinkHelpers.RemoveAt(index);
