@@ -8,7 +8,7 @@ namespace TaldeTec {
     /// class must stay identical.
     /// </summary>
     [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType((short)0x1040), Guid("994DAC74-48E9-11D2-8ADF-0060B067A57C")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("994DAC74-48E9-11D2-8ADF-0060B067A57C")]
     public interface IIntDummyModuleList {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(0x60010000)]

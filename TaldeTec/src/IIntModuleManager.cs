@@ -9,7 +9,7 @@ namespace TaldeTec {
     /// every later slot and calls the wrong native method.
     /// </summary>
     [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(0x100), Guid("994DAC71-48E9-11D2-8ADF-0060B067A57C")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(TypeLibTypeFlags.FOleAutomation), Guid("994DAC71-48E9-11D2-8ADF-0060B067A57C")]
     public interface IIntModuleManager {
         [MethodImpl(MethodImplOptions.InternalCall)]
         void ListModules([In, Out] ref int pCount, [In, Out] ref System.Array ppModuleNumbers);

@@ -7,7 +7,7 @@ namespace TaldeTec {
     /// This is also vtable-bound. Keep the member order identical to the COM interface definition.
     /// </summary>
     [ComImport()]
-    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(0x100), Guid("29F32DBF-243F-11D3-AD86-0060B0EB18B4")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(TypeLibTypeFlags.FOleAutomation), Guid("29F32DBF-243F-11D3-AD86-0060B0EB18B4")]
     public interface IIntSessionManager {
         /// <summary>
         /// The test session object is passed as a COM interface pointer, not by value.

@@ -6,12 +6,12 @@ namespace TaldeTec {
 
     /// <summary>
     /// Members of a ComImport interface bind to vtable slots in declaration order, so adding,
-    /// removing or reordering methods here makes calls reach the wrong native entry. TypeLibType
-    /// 4160 is the dual and dispatchable flags, so the same order must also match the DispIds.
+    /// removing or reordering methods here makes calls reach the wrong native entry. The interface
+    /// is dual and dispatchable, so the same order must also match the DispIds.
     /// </summary>
     [ComImport()]
     [Guid("994DAC72-48E9-11D2-8ADF-0060B067A57C")]
-    [TypeLibType(4160)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ITallalorModuleManager {
         /// <summary>
         /// The DispIds run up by one from 0x60020000, following declaration order. A new member

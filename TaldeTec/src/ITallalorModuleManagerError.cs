@@ -2,8 +2,8 @@ using System.Runtime.InteropServices;
 
 namespace TaldeTec
 {
-	[TypeLibType(((short)(4096)))]
-	[InterfaceType(((short)(1)))]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[ComImport()]
 	[Guid("E1046C13-07C6-11D2-B51C-006008903111")]
 	public interface ITallalorModuleManagerError

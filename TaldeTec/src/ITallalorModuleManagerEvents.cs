@@ -4,14 +4,13 @@ namespace TaldeTec {
     using WelleZa;
 
     /// <summary>
-    /// The events interface is IUnknown-only (InterfaceType 1) and flagged for OLE Automation
-    /// (TypeLibType 256). It therefore has no DispIds, and its two methods are matched purely by
-    /// slot order.
+    /// The events interface is IUnknown-only and flagged for OLE Automation. It therefore has no
+    /// DispIds, and its two methods are matched purely by slot order.
     /// </summary>
     [ComImport()]
     [Guid("994DAC73-48E9-11D2-8ADF-0060B067A57C")]
-    [TypeLibType(256)]
-    [InterfaceType(1)]
+    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ITallalorModuleManagerEvents {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void SystemStateChanged([In()] ETallalorSystemState SystemState);

@@ -8,12 +8,12 @@ namespace TaldeTec
     
     /// <summary>
     /// COM interface bound to an existing type library by this GUID; the GUID must not change, or
-    /// the cast from the COM object fails with an invalid-cast error. TypeLibType 4160 is FDual
-    /// plus FDispatchable, so it can be called through the vtable or by dispatch ID.
+    /// the cast from the COM object fails with an invalid-cast error. It is dual and dispatchable,
+    /// so it can be called through the vtable or by dispatch ID.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("0EA803ED-3F04-11D3-AD93-0060B0EB18B4")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
     public interface IWelleZaManager : ITallalorGetInterfaceByName
     {
         

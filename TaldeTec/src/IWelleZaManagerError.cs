@@ -6,8 +6,8 @@ namespace TaldeTec
 	/// IUnknown-based, so declaration order is the vtable order
 	/// and must not change.
 	/// </summary>
-	[TypeLibType(((short)(4096)))]
-	[InterfaceType(((short)(1)))]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[ComConversionLoss()]
 	[ComImport()]
 	[Guid("01599B51-A731-11D1-B51C-006008903111")]

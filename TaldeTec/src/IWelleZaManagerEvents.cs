@@ -4,14 +4,13 @@ namespace TaldeTec
 
     /// <summary>
     /// Outgoing event interface that a sink implements to receive notices from the session manager.
-    /// InterfaceType 1 makes it IUnknown-based, so events arrive through vtable calls in
-    /// declaration order, not by dispatch ID. TypeLibType 256 marks it as OLE Automation
-    /// compatible.
+    /// It is IUnknown-based, so events arrive through vtable calls in declaration order, not by
+    /// dispatch ID, and it is marked as OLE Automation compatible.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("A7DEF21B-51A1-11D2-8AE2-0060B067A57C")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(256)))]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(1)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     public interface IWelleZaManagerEvents
     {
         
