@@ -4,7 +4,8 @@ namespace TaldeTec {
     using WelleZa;
 
     /// <summary>
-    /// This is also vtable-bound. Keep the member order identical to the COM interface definition.
+    /// Like IIntModuleManager, this is vtable-bound. Keep the member order identical to the COM
+    /// interface definition.
     /// </summary>
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(TypeLibTypeFlags.FOleAutomation), Guid("29F32DBF-243F-11D3-AD86-0060B0EB18B4")]
