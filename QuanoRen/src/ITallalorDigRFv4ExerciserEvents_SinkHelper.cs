@@ -49,13 +49,13 @@ namespace QuanoRen
         /// Passes Link Changed events to client.
         /// </summary>
         /// <see cref="T:QuanoRen.ITallalorDigRFv4ExerciserEvents"/>
-        /// <param name="a">Port handle</param>
-        /// <param name="b">Link Type</param>
-        /// <param name="c">Link number</param>
-        /// <param name="d">Property that changed</param>
-        /// <param name="e">Property value</param>
-        public void LinkPropertyChanged(int a, EDIGRFLinkType b, int c, 
-            EDIGRFLinkProp d, int e)
+        /// <param name="portHandle">Port handle</param>
+        /// <param name="linkType">Link Type</param>
+        /// <param name="linkMap">Link number</param>
+        /// <param name="prop">Property that changed</param>
+        /// <param name="val">Property value</param>
+        public void LinkPropertyChanged(int portHandle, EDIGRFLinkType linkType, int linkMap, 
+            EDIGRFLinkProp prop, int val)
         {
             // Without a handler the notification is discarded. The test must stay, because
             // invoking a null delegate throws NullReferenceException, and that exception would
@@ -64,81 +64,81 @@ namespace QuanoRen
             // null. Copying it to a local first closes that gap.
             var handler = m_LinkPropertyChangedDelegate;
             if(handler != null)
-                handler(a, b, c, d, e);
+                handler(portHandle, linkType, linkMap, prop, val);
         }
 
         /// <summary>
         /// Passes Port property change events to client.
         /// </summary>
         /// <see cref="T:QuanoRen.ITallalorDigRFv4ExerciserEvents"/>
-        /// <param name="a">Port handle</param>
-        /// <param name="b">Port property</param>
-        /// <param name="c">Property value</param>
-        public void PropertyChanged(int a, EDIGRFProp b, int c)
+        /// <param name="portHandle">Port handle</param>
+        /// <param name="prop">Port property</param>
+        /// <param name="val">Property value</param>
+        public void PropertyChanged(int portHandle, EDIGRFProp prop, int val)
         {
             // Same rule as the other event methods: forward only when a handler is assigned,
             // otherwise drop the event silently. The integer value is forwarded as received;
             // nothing here checks it against the property kind.
             var handler = m_PropertyChangedDelegate;
             if (handler != null)
-                handler(a, b, c);
+                handler(portHandle, prop, val);
         }
 
         /// <summary>
         /// Passes Status change events to client.
         /// </summary>
         /// <see cref="T:QuanoRen.ITallalorDigRFv4ExerciserEvents"/>
-        /// <param name="a">Port handle</param>
-        /// <param name="b">Data source</param>
-        /// <param name="c">Status category</param>
-        /// <param name="d">Value</param>
-        /// <param name="e">Error string</param>
-        public void StatusChanged(int a, int b, EDIGRFStat c, int d, 
-            ref System.Array e)
+        /// <param name="portHandle">Port handle</param>
+        /// <param name="linkMap">Data source</param>
+        /// <param name="stat">Status category</param>
+        /// <param name="numDw">Value</param>
+        /// <param name="psaVal">Error string</param>
+        public void StatusChanged(int portHandle, int linkMap, EDIGRFStat stat, int numDw, 
+            ref System.Array psaVal)
         {
             // The error array is passed by reference so that a handler which replaces or modifies
             // it has that change seen by the caller that raised the event. When no handler is set,
             // the array is left untouched.
             var handler = m_StatusChangedDelegate;
             if (handler != null)
-                handler(a, b, c, d, ref e);
+                handler(portHandle, linkMap, stat, numDw, ref psaVal);
         }
 
         /// <summary>
         /// Passes Trigger Pattern Change events to client.
         /// </summary>
         /// <see cref="T:QuanoRen.ITallalorDigRFv4ExerciserEvents"/>
-        /// <param name="a">Port handle</param>
-        /// <param name="b">Analyzer direction</param>
-        /// <param name="c">Trigger Pattern</param>
-        /// <param name="d">Item changed</param>
-        /// <param name="e">Value</param>
-        public void TriggerPatternChanged(int a, EDIGRFAnalyzerDirection b, 
-            EDIGRFTrigPatternIndex c, int d, int e)
+        /// <param name="portHandle">Port handle</param>
+        /// <param name="captureDirection">Analyzer direction</param>
+        /// <param name="pattIndex">Trigger Pattern</param>
+        /// <param name="pattern">Item changed</param>
+        /// <param name="mask">Value</param>
+        public void TriggerPatternChanged(int portHandle, EDIGRFAnalyzerDirection captureDirection, 
+            EDIGRFTrigPatternIndex pattIndex, int pattern, int mask)
         {
             // The pattern index and item arguments are forwarded unchanged, so range checking of
             // the item and value is left to the handler.
             var handler = m_TriggerPatternChangedDelegate;
             if (handler != null)
-                handler(a, b, c, d, e);
+                handler(portHandle, captureDirection, pattIndex, pattern, mask);
         }
 
         /// <summary>
         /// Passes Trigger Action change events to client.
         /// </summary>
         /// <see cref="T:QuanoRen.ITallalorDigRFv4ExerciserEvents"/>
-        /// <param name="a">Port handle</param>
-        /// <param name="b">Analyzer direction</param>
-        /// <param name="c">Trigger input</param>
-        /// <param name="d">Trigger action</param>
-        public void TriggerActionChanged(int a, EDIGRFAnalyzerDirection b, 
-            EDIGRFTriggerInput c, int d)
+        /// <param name="portHandle">Port handle</param>
+        /// <param name="captureDirection">Analyzer direction</param>
+        /// <param name="trigInput">Trigger input</param>
+        /// <param name="action">Trigger action</param>
+        public void TriggerActionChanged(int portHandle, EDIGRFAnalyzerDirection captureDirection, 
+            EDIGRFTriggerInput trigInput, int action)
         {
             // A missing handler means the trigger action change is ignored; the handler is read
             // once, as in the other event methods.
             var handler = m_TriggerActionChangedDelegate;
             if (handler != null)
-                handler(a, b, c, d);
+                handler(portHandle, captureDirection, trigInput, action);
         }
 
         /// <summary>
