@@ -269,7 +269,7 @@ namespace QuanoRen {
 
 			Guid g0 = new Guid(new byte[] {0x51,0x86,0x8D,0xE2,0xE7,0x00,0x3C,0x4E,0x8A,0xF3,0xCD,0x39,0x38,0xCF,0x2D,0x10});
 			m_ConnectionPointContainer.FindConnectionPoint(ref g0, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+			m_ConnectionPoint = tmp;
 
 			m_aEventSinkHelpers = new ArrayList();
 
