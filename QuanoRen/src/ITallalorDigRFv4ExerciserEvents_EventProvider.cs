@@ -260,16 +260,16 @@ namespace QuanoRen {
 		}
 
 		/// <summary>
-		/// Finds the connection point for the event interface identified by g0 and starts an empty
+		/// Finds the connection point for the event interface identified by iid and starts an empty
 		/// helper list. The last removal clears both together.
 		/// </summary>
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+			System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
 
-			Guid g0 = new Guid(new byte[] {0x51,0x86,0x8D,0xE2,0xE7,0x00,0x3C,0x4E,0x8A,0xF3,0xCD,0x39,0x38,0xCF,0x2D,0x10});
-			m_ConnectionPointContainer.FindConnectionPoint(ref g0, out tmp);
-			m_ConnectionPoint = tmp;
+			Guid iid = new Guid(new byte[] {0x51,0x86,0x8D,0xE2,0xE7,0x00,0x3C,0x4E,0x8A,0xF3,0xCD,0x39,0x38,0xCF,0x2D,0x10});
+			m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
+			m_ConnectionPoint = connectionPoint;
 
 			m_aEventSinkHelpers = new ArrayList();
 
