@@ -5,12 +5,12 @@ namespace QuanoRen
   using System.Runtime.InteropServices;
 
   /// <summary>
-  /// 4160 is 0x1040, the Dual and Dispatchable type-library flags, so callers can bind through the
-  /// vtable or late-bind through IDispatch by DispId. With ComImport, the runtime calls members by
+  /// The Dual and Dispatchable type-library flags let callers bind through the vtable or
+  /// late-bind through IDispatch by DispId. With ComImport, the runtime calls members by
   /// their slot in declaration order, so members must not be reordered, inserted or removed, even
   /// ones no caller uses.
   /// </summary>
-  [TypeLibType((short)4160)]
+  [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
   [ComImport]
   [Guid("34CE2597-92FE-4C93-B077-B6EA9723A0C4")]
   public interface ITallalorDigRFv4Exerciser

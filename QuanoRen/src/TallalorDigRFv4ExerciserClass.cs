@@ -9,7 +9,7 @@ namespace QuanoRen
 	/// the list. Removing the trailing nulls changes how the list is parsed.
 	/// </summary>
 	[global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
-	[global::System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(2))]
+	[global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("QuanoRen.ITallalorDigRFv4ExerciserEvents\0\0")]
 	[global::System.Runtime.InteropServices.GuidAttribute("0EA4D61F-075F-4337-AE86-3F8BFE982FDB")]
 	[global::System.Runtime.InteropServices.ComImportAttribute()]
