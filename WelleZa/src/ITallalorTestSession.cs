@@ -3,13 +3,12 @@ namespace WelleZa
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Per-session interface, reached through GetSessionInterface on the manager. It follows the
-    /// same dual, dispatchable type-library binding and the same rule of redeclaring the inherited
-    /// members first.
+    /// Per-session interface, reached through GetSessionInterface on the manager. Like the manager's
+    /// IWelleZaManager, it is dual and dispatchable and redeclares the inherited members first.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("07DACDD2-ABA5-11D5-867C-0010B5484553")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
     public interface ITallalorTestSession : ITallalorGetInterfaceByName
     {
         
